@@ -510,7 +510,7 @@ namespace SyncroKnightApp.UI
                 TransferLogViewer tlm = getSetRequiredLogManager(e.SYNCResultPlanData.PlanName);
 
                 tlm.transferFileProgressStart(e.SYNCResultPlanData, e.SYNCResultFileData);
-                if (FortitudeITUtilities.Properties.Settings.Default.ShowLogEffectsFiles)
+                if (Properties.Settings.Default.ShowLogEffectsFiles)
                 {
                     tlm.UpdateDataSourceToGridDataSource();
                     tlm.UpdateGridEffects(e.SYNCResultFileData.transferedFile);
@@ -526,7 +526,7 @@ namespace SyncroKnightApp.UI
             {
                 TransferLogViewer tlm = getSetRequiredLogManager(e.SYNCResultPlanData.PlanName);
                 tlm.transferFileProgressEnd(e.SYNCResultPlanData, e.SYNCResultFileData);
-                if (FortitudeITUtilities.Properties.Settings.Default.ShowLogEffectsFiles)
+                if (Properties.Settings.Default.ShowLogEffectsFiles)
                 {
                     tlm.UpdateDataSourceToGridDataSource();
                     tlm.UpdateGridEffects(e.SYNCResultFileData.transferedFile);
@@ -1943,7 +1943,7 @@ namespace SyncroKnightApp.UI
             {
                 ArrayList fileList = new ArrayList();
                 FileInfo[] logFileList;
-                logFileList = getLatestErrorLogFiles(FortitudeITUtilities.Properties.Settings.Default.ErrorLogFileName);
+                logFileList = getLatestErrorLogFiles(Properties.Settings.Default.ErrorLogFileName);
                 foreach (FileInfo file in logFileList)
                 {
                     fileList.Add(file);

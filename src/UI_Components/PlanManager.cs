@@ -2,7 +2,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using FendaVanUtilities;
+using FortitudeITUtilities;
 using SyncroKnightApp.UI;
 using SyncroKnightApp.Utilities.DataSets;
 using SyncroKnightApp.Utilities.Interfaces;

@@ -54,7 +54,7 @@ namespace SyncroKnightApp.UI_Components
             try
             {
 
-                FendaVanUtilities.BackgroundWorkerExtended backgroundWorkerEngine = sender as FendaVanUtilities.BackgroundWorkerExtended;
+                FortitudeITUtilities.BackgroundWorkerExtended backgroundWorkerEngine = sender as FortitudeITUtilities.BackgroundWorkerExtended;
 
                 if (backgroundWorkerEngine.CancellationPending)
                 {
@@ -73,7 +73,7 @@ namespace SyncroKnightApp.UI_Components
             catch (System.Exception ex)
             {
 
-                FendaVanUtilities.AppMate.HandleException(ex);
+                FortitudeITUtilities.AppMate.HandleException(ex);
             }
         }
     }

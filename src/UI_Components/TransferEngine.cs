@@ -1,7 +1,7 @@
-using FendaVanUtilities;
+using FortitudeITUtilities;
 
 using SyncroKnightApp.UI;
-using SyncroKnightApp.UI.SyncroKnight;
+using static SyncroKnightApp.UI.SyncroKnight;
 
 using SyncroKnightApp.Utilities.DataSets;
 using SyncroKnightApp.Utilities.Managers.Transfer;
@@ -68,7 +68,7 @@ namespace SyncroKnightApp.UI_Components
             {
                 // Exceptions are handled here and not rethrown, so the worker always completes
                 // normally as far as its completion event can tell.
-                FendaVanUtilities.AppMate.HandleException(ex);
+                FortitudeITUtilities.AppMate.HandleException(ex);
             }
         }
 

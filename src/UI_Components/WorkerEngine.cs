@@ -845,9 +845,9 @@ namespace SyncroKnightApp.UI_Components
         {
             ArrayList fileList = null;
 
-            // NONE mode works on log rows that were picked earlier. Because that list is returned
-            // as is, no directory scan or filter applies and the transfer flag is ignored.
-            if (syncData.Mode == SYNCData.TRANSFER_MODE.NONE)
+            // FILES mode works on files picked earlier (log rows, changed files). Because that list
+            // is returned as is, no directory scan or filter applies and the transfer flag is ignored.
+            if (syncData.Mode == SYNCData.TRANSFER_MODE.FILES)
             {
                 fileList = syncData.FileLogRows;
             }
@@ -941,7 +941,7 @@ namespace SyncroKnightApp.UI_Components
                 syncResultPlanData.TrasnferStatus = UI.SyncroKnight.TRANSFER_STATUS.STARTING;
                 syncResultPlanData.Transfer_Mode = syncData.Mode;
                 ArrayList fileList = getFileList(syncData, backgroundWorkerEngine, true);
-                // Only ALL mode raises the started event before the file loop. DIRECTORY and NONE
+                // Only ALL mode raises the started event before the file loop. DIRECTORY and FILES
                 // runs start straight with progress updates.
                 if (syncData.Mode == SYNCData.TRANSFER_MODE.ALL)
                 {

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
-using FendaVanUtilities;
+using FortitudeITUtilities;
 
 namespace SyncroKnightApp.Utilities.Managers.Transfer
 {
@@ -288,7 +288,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             }
             catch (Exception e)
             {
-                FendaVanUtilities.AppMate.HandleException(e);
+                FortitudeITUtilities.AppMate.HandleException(e);
                 throw e;
             }
         }
@@ -427,7 +427,8 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                             // twice in a row before it gives up with "Unable to Open FTP File".
                             CONNECTION_ATTEMPTS = attempts; //will be reset to zero on a successful connection
 
-                            return writeEncryptedFileDirectory(data, fileInfo, atRoot, lastDir);
+                            // The new session starts at the plan root, so the folder is set again.
+                            return writeEncryptedFileDirectory(data, fileInfo, atRoot, null);
                         }
                         else
                         {
@@ -743,7 +744,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             }
             catch (Exception e)
             {
-                FendaVanUtilities.AppMate.HandleException(e);
+                FortitudeITUtilities.AppMate.HandleException(e);
             }
 
             return success;
@@ -801,7 +802,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             }
             catch (Exception e)
             {
-                FendaVanUtilities.AppMate.HandleException(e);
+                FortitudeITUtilities.AppMate.HandleException(e);
                 return;
             }
 
@@ -860,7 +861,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             }
             catch (Exception e)
             {
-                FendaVanUtilities.AppMate.HandleException(e);
+                FortitudeITUtilities.AppMate.HandleException(e);
                 return null;
             }
 
@@ -899,7 +900,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             }
             catch (Exception e)
             {
-                FendaVanUtilities.AppMate.HandleException(e);
+                FortitudeITUtilities.AppMate.HandleException(e);
                 return false;
             }
             finally
@@ -935,7 +936,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             }
             catch (Exception ex)
             {
-                FendaVanUtilities.AppMate.HandleException(ex);
+                FortitudeITUtilities.AppMate.HandleException(ex);
                 return false;
             }
 
@@ -1120,7 +1121,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             }
             catch (Exception e)
             {
-                FendaVanUtilities.AppMate.HandleException(e);
+                FortitudeITUtilities.AppMate.HandleException(e);
             }
             finally
             {

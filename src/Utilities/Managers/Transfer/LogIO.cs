@@ -7,7 +7,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
     using System.Xml;
     using FortitudeITUtilities;
     using SyncroKnightApp.UI;
-    using SyncroKnightApp.Utilities.DataSets.SyncroKnightDS;
+    using static SyncroKnightApp.Utilities.DataSets.SyncroKnightDS;
     using SyncroKnightApp.Utilities.DataSets;
     using SyncroKnightApp.Utilities.Managers.Transfer;
     using LOG_LOAD_LOCATION = SyncroKnightApp.UI.SyncroKnight.LOG_LOAD_LOCATION;
@@ -77,7 +77,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             string syncroLogRemotePathFullName = null;
             if (logMode == LOG_LOAD_LOCATION.REMOTE)
             {
-                syncroLogRemotePathFullName = this.getSycroLogRemotePathFullName();
+                syncroLogRemotePathFullName = this.getSycroLogRemoteFileFullName().FullName;
             }
             else
             {
@@ -170,7 +170,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
         }
 
         /// <summary>
-        /// Resets statuses to PENDING before a run. MOVE resets only the listed files and their
+        /// Resets statuses to PENDING before a run. FILES resets only the listed files and their
         /// directories, DIRECTORY resets only the listed directories and their files, and any other
         /// mode except NONE resets every row.
         /// </summary>
@@ -181,7 +181,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                 bool flag = true;
                 try
                 {
-                    if (transferMode == SYNCData.TRANSFER_MODE.MOVE)
+                    if (transferMode == SYNCData.TRANSFER_MODE.FILES)
                     {
                         ArrayList list = filterList as ArrayList;
                         // The targeted reset replaces the full reset; flag becomes true again only

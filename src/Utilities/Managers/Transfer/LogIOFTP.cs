@@ -2,7 +2,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 {
     using FortitudeITUtilities;
     using SyncroKnightApp.Utilities.DataSets;
-    using SyncroKnightApp.Utilities.DataSets.SyncroKnightDS;
+    using static SyncroKnightApp.Utilities.DataSets.SyncroKnightDS;
     using System.IO;
 
     /// <summary>

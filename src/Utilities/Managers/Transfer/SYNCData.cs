@@ -5,7 +5,7 @@ using System.Collections;
 
 using SyncroKnightApp.Utilities.DataSets;
 using SyncroKnightApp.UI;
-using SyncroKnightApp.UI.SyncroKnight;
+using static SyncroKnightApp.UI.SyncroKnight;
 
 namespace SyncroKnightApp.Utilities.Managers.Transfer
 {

@@ -8,7 +8,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
     using System.Windows.Forms;
     using FortitudeITUtilities;
     using SyncroKnightApp.Utilities;
-    using SyncroKnightApp.Utilities.DataSets.SyncroKnightDS;
+    using static SyncroKnightApp.Utilities.DataSets.SyncroKnightDS;
     using SyncroKnightApp.Utilities.Managers;
     using SyncroKnightApp.Utilities.Managers.Transfer;
     using SyncroKnightApp.Properties;
@@ -218,9 +218,8 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             {
                 input = new FileStream(fullName, FileMode.Open, FileAccess.Read, FileShare.Read);
                 long length = input.Length;
-                // Locks the whole file while it is read so other processes cannot change that
-                // range mid-read.
-                input.Lock(0L, length);
+                // FileShare.Read keeps other processes from writing while the file is read; a
+                // Lock call is left out, as Mono refuses it on a read-only stream.
                 reader = new BinaryReader(input);
                 // Reads the file into memory in one piece; Convert.ToInt32 throws
                 // OverflowException for files of 2 GB or more.
@@ -354,7 +353,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                 // "\server\share", with a single leading backslash.
                 return Regex.Replace(fullName, "^UNCPATH_", @"\");
             }
-            // Turns a leading drive token back into a drive, e.g. "C_\Data" into "C:\Data".
+            // Turns a leading drive token back into a drive, e.g. "C_\Data" into "C:\Data", or the
+            // root token back into the root, e.g. "_/home/a" into "/home/a".
+            if (fullName.StartsWith("_" + Path.DirectorySeparatorChar)) return fullName.Substring(1);
             return Regex.Replace(fullName, @"^([A-Za-z]{1})_", "$1:");
         }
 
@@ -364,13 +365,13 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             string path = "";
             string fullName = parent.FullName;
 
-            // Walks up from the file's folder to diFrom, collecting names in leaf-first order; if
-            // diFrom is not an ancestor it runs to the root.
+            // Walks up from the file's folder to diFrom, putting each name in front, so the result
+            // is the path relative to diFrom; if diFrom is not an ancestor it runs to the root.
             while (parent != null)
             {
                 if (parent.FullName != diFrom.FullName)
                 {
-                    path = Path.Combine(path, parent.Name);
+                    path = Path.Combine(parent.Name, path);
                     parent = parent.Parent;
                 }
                 else
@@ -388,10 +389,11 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                 return getConvertedDriveNamePathUNC(fullName);
             }
             DirectoryInfo info = new DirectoryInfo(fullName);
-            string pattern = Regex.Escape(info.Root.Name);
+            string pattern = "^" + Regex.Escape(info.Root.Name);
             // Replaces the drive root with a folder token, e.g. "C:\Data\a.txt" becomes
-            // "C_\Data\a.txt", so a whole path can be nested under the destination.
-            string str = fullName[0].ToString() + "_";
+            // "C_\Data\a.txt" and "/home/a.txt" becomes "_/home/a.txt", so a whole path can be
+            // nested under the destination.
+            string str = fullName[0].ToString().TrimStart(Path.DirectorySeparatorChar) + "_";
             string str3 = Regex.Replace(fullName, pattern, "");
             string str4 = Path.Combine(str, str3);
             return str4;

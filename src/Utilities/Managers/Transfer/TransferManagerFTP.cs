@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections;
 using System.Text.RegularExpressions;
 
-using FendaVanUtilities;
+using FortitudeITUtilities;
 
 using SyncroKnightApp.Utilities.DataSets;
 
@@ -65,12 +65,10 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 		/// <returns>System.String.</returns>
 		protected override string getConvertedFullName(FileInfo foundFile)
 		{
-			// The original local path is captured before the call below rewrites the same FileInfo
-			// into its remote form, so the caller gets the local path back while foundFile now
-			// holds the converted one.
-			string retVal = foundFile.FullName;
+			// The remote form is the same path with Temp_Prepend_File_Name before the file name;
+			// FTPMate maps the drive and folders onto the server when the file is sent.
 			getConvertedFullNamePrpended(ref foundFile);
-			return retVal;
+			return foundFile.FullName;
 		}
 
 		/// <summary>
@@ -142,14 +140,14 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 				else
 				{
 					string localFoundFile = foundFile.FullName;
-					// This rewrites foundFile in place to its remote path; localFoundFile keeps
-					// the local source for the upload.
-					getConvertedFullName(foundFile);
+					// foundFile is replaced by its remote form; localFoundFile keeps the local
+					// source for the upload.
+					foundFile = new FileInfo(getConvertedFullName(foundFile));
 					ftpLocalFullName = foundFile.FullName;
 					string localDirectory = ftpSettingsRow.Directory;
 					// This check may archive or rename the existing remote file and decides, from
 					// the user settings, whether the upload goes ahead.
-					bool allowCopy = checkFileDirectoryExists(foundFile);
+					bool allowCopy = checkFileDirectoryExists(foundFile, localFoundFile);
 					if (allowCopy)
 					{
 						copyToFileDirectory(localFoundFile, foundFile, false);
@@ -229,6 +227,8 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 				// The result data is filled with source and destination before downloading, so it
 				// still describes the file if the download throws.
 				setRestoreFileToFrom(ref fileResultData, windowsFileInfo, ftpFileFullName);
+				// The download writes into the file's folder, so a deleted folder is made again first.
+				NetworkMate.checkCreateDirectory(windowsFileInfo, false);
 				copyFrom(windowsReverseConvertedFile, ftpFileInfo, false);
 				fileResultData.transferResult = TRANSFER_RESULT.TRANSFERRED;
 				return windowsFileInfo;
@@ -390,8 +390,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 		/// Checks the FTP file directory exists on target so no files are overwritten.
 		/// </summary>
 		/// <param name="ftpFullName">Full name of the FTP.</param>
+		/// <param name="localFullName">The local file that is uploaded.</param>
 		/// <returns><c>true</c> if the file may be copied; otherwise, <c>false</c>.</returns>
-		private bool checkFileDirectoryExists(FileInfo ftpFullName)
+		private bool checkFileDirectoryExists(FileInfo ftpFullName, String localFullName)
 		{
 			try
 			{
@@ -419,9 +420,8 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 						// before any other conflict handling.
 						String fileNameDigest = ConflictResolutionFTP.getAppendedFileNamePath(ftpFullName.Name, AppMate.getDateArchiveEnd());
 						FileInfo newArchiveFile = new FileInfo(Path.Combine(ftpFullName.Directory.FullName, fileNameDigest));
-						// The archive step uploads from the remote path string as the local
-						// source, so the copy uses that path as given.
-						copyToFileDirectory(ftpFullName.FullName, newArchiveFile, false);
+						// The dated copy is an upload of the local file being sent.
+						copyToFileDirectory(localFullName, newArchiveFile, false);
 					}
 					if (Properties.Settings.Default.FTPbackupRunningArchive)
 					{
