@@ -104,7 +104,7 @@ namespace DevExpress.XtraGrid {
 			navigatorText.Text = v == null || v.RowCount == 0 ? "" : string.Format("Record {0} of {1}", v.FocusedRowHandle + 1, v.RowCount);
 		}
 
-		internal int Version { get { return version; } }
+		internal int Version { get { return Volatile.Read(ref version); } }
 		internal void SetFocusedView(BaseView v) { focusedView = v; }
 
 		/// <summary>The bound table: the DataMember table of a DataSet, or a DataTable/DataView itself.</summary>
@@ -162,6 +162,7 @@ namespace DevExpress.XtraGrid {
 
 		/// <summary>Shows a detail view (null hides the detail area).</summary>
 		internal void ShowDetail(GridView d) {
+			if (focusedView == shownDetail && shownDetail != d) focusedView = null;
 			shownDetail = d;
 			detailPane.Show(d);
 			bool hide = d == null;

@@ -117,7 +117,6 @@ namespace DevExpress.XtraGrid {
 					if (v.OptionsView.ShowFooter && c.SummaryItem.SummaryType != SummaryItemType.None) footer.Visible = true;
 				}
 				grid.MultiSelect = v.OptionsSelection.MultiSelect;
-				grid.ReadOnly = !v.OptionsBehavior.Editable;
 				grid.ColumnHeadersDefaultCellStyle.WrapMode = v.Appearance.HeaderPanel.Options.UseTextOptions
 					&& v.Appearance.HeaderPanel.TextOptions.WordWrap == WordWrap.Wrap ? DataGridViewTriState.True : DataGridViewTriState.False;
 				grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
