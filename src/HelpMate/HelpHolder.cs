@@ -21,12 +21,20 @@ namespace HelpMate
         }
 
         /// <summary>
-        /// Opens the start page in the default browser.
+        /// Opens the start page in the default browser; under Mono on Unix a document is not opened by
+        /// Process.Start itself, so the desktop's xdg-open is asked.
         /// </summary>
         public void Show()
         {
             string page = Path.Combine(Path.Combine(Application.StartupPath, SyncroKnightApp.Properties.Settings.Default.DirectoryHelpFiles), startPage);
-            Process.Start(page);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + page + "\"");
+            }
+            else
+            {
+                Process.Start(page);
+            }
         }
 
         /// <summary>

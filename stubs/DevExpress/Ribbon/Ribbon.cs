@@ -191,17 +191,16 @@ namespace DevExpress.XtraBars.Ribbon
                 foreach (RibbonPageGroup g in page.Groups)
                 {
                     ToolStrip strip = NewStrip();
-                    strip.Location = new Point(6, 16);
-                    strip.AutoSize = false;
+                    strip.Dock = DockStyle.Fill;
+                    strip.LayoutStyle = ToolStripLayoutStyle.Flow;
                     g.ItemLinks.AddViews(strip.Items, true, false);
                     GroupBox box = new GroupBox { Text = g.Text, Margin = new Padding(2, 0, 2, 0), Height = Height - toolbarStrip.Height - 30 };
                     int captionWidth = TextRenderer.MeasureText(g.Text ?? "", box.Font).Width + 12;
                     EventHandler fit = (s, e) =>
                     {
-                        Size size = StripSize(strip);
-                        if (strip.Size == size) return;
-                        strip.Size = size;
-                        box.Width = Math.Max(size.Width + 12, captionWidth);
+                        int w = Math.Max(StripWidth(strip) + 12, captionWidth);
+                        if (box.Width == w) return;
+                        box.Width = w;
                         if (strip.IsHandleCreated) strip.BeginInvoke((MethodInvoker)(() => strip.PerformLayout()));
                     };
                     fit(null, EventArgs.Empty);
@@ -239,17 +238,12 @@ namespace DevExpress.XtraBars.Ribbon
             AttachTips(toolbarStrip);
         }
 
-        // Room for all items of a strip (hosted controls count with their fixed size).
-        private static Size StripSize(ToolStrip strip)
+        // Room for all items of a strip in one row (hosted controls count with their fixed size).
+        private static int StripWidth(ToolStrip strip)
         {
-            int w = strip.Padding.Horizontal, h = 0;
-            foreach (ToolStripItem i in strip.Items)
-            {
-                Size s = i.AutoSize ? i.GetPreferredSize(Size.Empty) : i.Size;
-                w += s.Width + i.Margin.Horizontal;
-                h = Math.Max(h, s.Height + i.Margin.Vertical);
-            }
-            return new Size(w + 2, Math.Max(h + strip.Padding.Vertical, 25));
+            int w = strip.Padding.Horizontal + 8;
+            foreach (ToolStripItem i in strip.Items) w += (i.AutoSize ? i.GetPreferredSize(Size.Empty) : i.Size).Width + i.Margin.Horizontal;
+            return w;
         }
 
         internal ToolStrip NewStrip()
