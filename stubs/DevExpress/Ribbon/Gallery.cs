@@ -198,6 +198,9 @@ namespace DevExpress.XtraBars.Ribbon
 
         public override Size GetPreferredSize(Size proposedSize) { return fixedSize; }
 
+        // The hosting tool strip item keeps its size, so form auto-scaling must not resize the view.
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) { }
+
         private Rectangle DropRect { get { return inRibbon ? new Rectangle(Width - DropWidth, 0, DropWidth, Height) : Rectangle.Empty; } }
 
         private int Cols { get { return Math.Max(1, gallery.ColumnCount); } }

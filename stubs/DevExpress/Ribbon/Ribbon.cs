@@ -198,7 +198,7 @@ namespace DevExpress.XtraBars.Ribbon
                     int captionWidth = TextRenderer.MeasureText(g.Text ?? "", box.Font).Width + 12;
                     EventHandler fit = (s, e) =>
                     {
-                        int w = Math.Max(StripWidth(strip) + 12, captionWidth);
+                        int w = Math.Max(StripWidth(strip, box.Height - 20) + 12, captionWidth);
                         if (box.Width == w) return;
                         box.Width = w;
                         if (strip.IsHandleCreated) strip.BeginInvoke((MethodInvoker)(() => strip.PerformLayout()));
@@ -238,12 +238,19 @@ namespace DevExpress.XtraBars.Ribbon
             AttachTips(toolbarStrip);
         }
 
-        // Room for all items of a strip in one row (hosted controls count with their fixed size).
-        private static int StripWidth(ToolStrip strip)
+        // Width that lets the strip's items flow into as few rows as the height allows (hosted controls keep their size).
+        private static int StripWidth(ToolStrip strip, int height)
         {
-            int w = strip.Padding.Horizontal + 8;
-            foreach (ToolStripItem i in strip.Items) w += (i.AutoSize ? i.GetPreferredSize(Size.Empty) : i.Size).Width + i.Margin.Horizontal;
-            return w;
+            int total = 0, widest = 0, tallest = 1;
+            foreach (ToolStripItem i in strip.Items)
+            {
+                Size s = (i.AutoSize ? i.GetPreferredSize(Size.Empty) : i.Size) + new Size(i.Margin.Horizontal, i.Margin.Vertical);
+                total += s.Width;
+                widest = Math.Max(widest, s.Width);
+                tallest = Math.Max(tallest, s.Height);
+            }
+            int rows = Math.Max(1, height / tallest);
+            return (rows == 1 ? total : Math.Min(total, total / rows + widest)) + strip.Padding.Horizontal + 8;
         }
 
         internal ToolStrip NewStrip()
