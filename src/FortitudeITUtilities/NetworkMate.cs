@@ -129,6 +129,13 @@ namespace FortitudeITUtilities
             {
                 volumeLabel = driveInfo.VolumeLabel;
             }
+            // Mono's label is the mount point: a kept one deeper than the drive found is the plan's drive, now gone.
+            if (!newEdit && volumeLabel != null && volumeLabel.Length > drive.Length && Path.IsPathRooted(volumeLabel)
+                && (dirInfo.FullName + "/").StartsWith(volumeLabel.TrimEnd('/') + "/"))
+            {
+                drive = volumeLabel;
+                ready = false;
+            }
             return driveInfo.DriveType.ToString();
         }
 

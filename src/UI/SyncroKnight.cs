@@ -686,6 +686,11 @@ namespace SyncroKnightApp.UI
 
         private  bool ShowBallonTipOverNotifyIcon(string message, bool isError)
         {
+            // Called from the engines' worker too; the balloon must belong to the UI thread to close again.
+            if (InvokeRequired)
+            {
+                return (bool)Invoke(new Func<string, bool, bool>(ShowBallonTipOverNotifyIcon), message, isError);
+            }
             bool shownOnIcon = true;
             bool isVisible = false;
             if (isError)
@@ -714,6 +719,12 @@ namespace SyncroKnightApp.UI
 
         private TransferLogViewer getSetRequiredLogManager(string planName)
         {
+            // The engines call this from their worker thread; the log tab is made on the UI thread,
+            // whose message loop serves it (under Mono a window made on the worker is never served).
+            if (InvokeRequired)
+            {
+                return (TransferLogViewer)Invoke(new Func<string, TransferLogViewer>(getSetRequiredLogManager), planName);
+            }
             TransferLogViewer tlm = null;
             DevExpress.XtraTab.XtraTabPage foundPage = null;
             foreach (DevExpress.XtraTab.XtraTabPage tp in xtraTabControl1.TabPages)
@@ -1528,7 +1539,6 @@ namespace SyncroKnightApp.UI
 
             barCheckItemRestoreSavedLayoutOnstartup.Checked = restoreCustomizedLayout;
             barCheckItemSaveLayoutOnClosing.Checked = false;
-            saveLayout(true);
             Application.Restart();
         }
 
@@ -1900,7 +1910,11 @@ namespace SyncroKnightApp.UI
                 email = Properties.Settings.Default.EmailService;
 
             }
-            System.Diagnostics.Process.Start("mailto:" + email);
+            // Mono on Unix hands no mailto to the desktop itself, so xdg-open is asked, as for the help page.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "mailto:" + email);
+            else
+                System.Diagnostics.Process.Start("mailto:" + email);
         }
 
       

@@ -34,7 +34,7 @@ namespace SyncroKnightApp.UI_Components
 
     public delegate void WatchedFilesChangedEventHandler(object sender, BackupWatcher.WatchedFilesChangedEventArgs e);
 
-    private System.Collections.ArrayList fileSystemWatchers;
+    private System.Collections.ArrayList fileSystemWatchers = new System.Collections.ArrayList();
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Timer timerPoleChangedFiles;
     private static readonly object _WatchedFilesChangedDoWork = new object();
@@ -43,6 +43,8 @@ namespace SyncroKnightApp.UI_Components
     public BackupWatcher()
     {
       InitializeComponent();
+      // The control is never placed on a form; its handle lets the watchers' SynchronizingObject post here.
+      CreateHandle();
     }
 
     protected virtual void RaiseWatchedFilesChangedEvent(Array changedFileList)
@@ -72,9 +74,8 @@ namespace SyncroKnightApp.UI_Components
 
     public void addFileSystemWatchers(SyncroKnightDS.SyncroKnightDataRow[] PlanRows)
     {
-      // The watcher list is replaced on every call, so an earlier set stops being tracked here
-      // even when file watchers are turned off in settings.
-      fileSystemWatchers = new System.Collections.ArrayList();
+      // The earlier set is closed first, so no old watcher keeps queueing files.
+      stopFileSystemWatchers();
       if (!SyncroKnightApp.Properties.Settings.Default.UseFileWatchers)
         return;
       foreach (SyncroKnightDS.SyncroKnightDataRow planRow in PlanRows)
@@ -164,8 +165,15 @@ namespace SyncroKnightApp.UI_Components
 
     public void stopBackupWatcher()
     {
-      fileSystemWatchers.Clear();
+      stopFileSystemWatchers();
       timerPoleChangedFiles.Enabled = false;
+    }
+
+    private void stopFileSystemWatchers()
+    {
+      foreach (System.IO.FileSystemWatcher fileWatcher in fileSystemWatchers)
+        fileWatcher.Dispose();
+      fileSystemWatchers.Clear();
     }
 
     public void startBackupWatcher()

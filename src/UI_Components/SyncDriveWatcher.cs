@@ -391,8 +391,9 @@ namespace SyncroKnightApp.UI_Components
       bool removableDriveInserted = false;
       message = null;
       String processingText = "";
-      fromIsReady = driveInfoFrom.IsReady;
-      toIsReady = driveInfoTo.IsReady;
+      // A drive that is gone resolves to the drive that held its mount point, which is not the plan's drive.
+      fromIsReady = driveInfoFrom.IsReady && driveInfoFrom.Name == planRow.Drive_From;
+      toIsReady = driveInfoTo.IsReady && driveInfoTo.Name == planRow.Drive_To;
       if (fromIsReady && driveInfoFrom.VolumeLabel != null)
       {
         processingText = driveInfoFrom.VolumeLabel;

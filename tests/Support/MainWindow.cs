@@ -29,7 +29,8 @@ public static class MainWindow
                     ui.SetApartmentState(ApartmentState.STA);
                     ui.IsBackground = true;
                     ui.Start();
-                    WaitFor(() => SyncroKnightApp.UI.SyncroKnight.Instance.IsHandleCreated && SyncroKnightApp.UI.SyncroKnight.Instance.Visible, 60);
+                    // Only the UI thread may build the form (the singleton is made where it is first read).
+                    WaitFor(() => Application.OpenForms.OfType<SyncroKnightApp.UI.SyncroKnight>().Any(f => f.IsHandleCreated && f.Visible), 60);
                 }
             }
             return SyncroKnightApp.UI.SyncroKnight.Instance;

@@ -52,11 +52,16 @@ namespace DevExpress.XtraBars
         // Replaces the items of a menu with fresh views of these links.
         internal void FillMenu(ToolStripItemCollection target)
         {
+            ClearViews(target);
+            AddViews(target, false, true);
+        }
+
+        internal static void ClearViews(ToolStripItemCollection target)
+        {
             List<ToolStripItem> old = new List<ToolStripItem>();
             foreach (ToolStripItem i in target) old.Add(i);
             target.Clear();
             foreach (ToolStripItem i in old) i.Dispose();
-            AddViews(target, false, true);
         }
     }
 
@@ -116,13 +121,16 @@ namespace DevExpress.XtraBars
             v.Text = Caption;
             v.ToolTipText = Hint;
             Image img = null;
+            bool largeImage = false;
             if (Ribbon != null)
             {
                 if (large && Ribbon.LargeImages != null) img = Ribbon.LargeImages.GetImage(LargeImageIndex);
+                largeImage = img != null;
                 if (img == null && Ribbon.Images != null) img = Ribbon.Images.GetImage(ImageIndex);
-                else if (img != null) v.TextImageRelation = TextImageRelation.ImageAboveText;
             }
             v.Image = img;
+            v.ImageScaling = largeImage ? ToolStripItemImageScaling.None : ToolStripItemImageScaling.SizeToFit;
+            v.TextImageRelation = largeImage ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
             v.DisplayStyle = img == null ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
         }
 

@@ -1,7 +1,7 @@
 // Stands in for DevExpress.Data (data controller switches, summary kinds).
 namespace DevExpress.Data
 {
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+    public enum SummaryItemType { None, Sum, Count }
 
     public static class CurrencyDataController
     {

@@ -31,6 +31,7 @@ namespace DevExpress.XtraGrid {
 		DataTable[] hooked = new DataTable[0];
 		int version;
 		volatile bool refreshPosted;
+		int postedAt;
 
 		public GridControl() {
 			masterPane = new GridPane(this);
@@ -143,9 +144,11 @@ namespace DevExpress.XtraGrid {
 		void OnRowChanged(object sender, DataRowChangeEventArgs e) { Interlocked.Increment(ref version); PostRefresh(); }
 		void OnTableCleared(object sender, DataTableClearEventArgs e) { Interlocked.Increment(ref version); PostRefresh(); }
 
+		// A posted refresh can be lost under Mono (a handle recreated meanwhile), so one older than a second is posted again.
 		void PostRefresh() {
-			if (refreshPosted || !IsHandleCreated) return;
+			if (refreshPosted && Environment.TickCount - postedAt < 1000 || !IsHandleCreated) return;
 			refreshPosted = true;
+			postedAt = Environment.TickCount;
 			try { BeginInvoke(new MethodInvoker(DoRefresh)); } catch (InvalidOperationException) { refreshPosted = false; }
 		}
 		void DoRefresh() {

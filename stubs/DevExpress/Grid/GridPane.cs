@@ -48,12 +48,6 @@ namespace DevExpress.XtraGrid {
 			grid.CellPainting += PaintCell;
 			grid.CellFormatting += FormatCell;
 			grid.RowPostPaint += PaintMasterBox;
-			grid.CellErrorTextNeeded += (s, e) => {
-				DataRow r = View == null ? null : View.GetDataRow(e.RowIndex);
-				GridColumn c = ColumnAt(e.ColumnIndex);
-				if (r != null && c != null && r.Table.Columns.Contains(c.FieldName)) e.ErrorText = r.GetColumnError(c.FieldName);
-			};
-			grid.RowErrorTextNeeded += (s, e) => { DataRow r = View == null ? null : View.GetDataRow(e.RowIndex); if (r != null) e.ErrorText = r.RowError; };
 			grid.SelectionChanged += (s, e) => {
 				if (syncing || View == null) return;
 				List<int> hs = new List<int>();
@@ -66,7 +60,11 @@ namespace DevExpress.XtraGrid {
 				if (!View.SetUserFocus(grid.CurrentCell.RowIndex)) BeginInvoke(new MethodInvoker(ApplyState));
 				owner.UpdateNavigator();
 			};
-			grid.RowHeaderMouseClick += (s, e) => { if (View != null && View.HasDetails && e.RowIndex >= 0) View.ToggleMasterRow(e.RowIndex); };
+			// Mono's DataGridView raises no RowHeaderMouseClick, so a click on the row header is found by hit test.
+			grid.MouseClick += (s, e) => {
+				DataGridView.HitTestInfo t = grid.HitTest(e.X, e.Y);
+				if (View != null && View.HasDetails && t.Type == DataGridViewHitTestType.RowHeader && t.RowIndex >= 0) View.ToggleMasterRow(t.RowIndex);
+			};
 			grid.ColumnWidthChanged += (s, e) => {
 				footer.Invalidate();
 				GridColumn c = ColumnAt(e.Column.Index);
@@ -184,7 +182,7 @@ namespace DevExpress.XtraGrid {
 			if (e.RowIndex < 0 || c == null || c.ColumnEdit == null || View == null) return;
 			object value = View.GetRowCellValue(e.RowIndex, c.FieldName);
 			string text = View.GetRowCellDisplayText(e.RowIndex, c);
-			e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground | DataGridViewPaintParts.Border);
+			e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground | DataGridViewPaintParts.Border | DataGridViewPaintParts.ErrorIcon);
 			bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
 			Color fore = selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
 			GraphicsState st = e.Graphics.Save();
@@ -219,6 +217,14 @@ namespace DevExpress.XtraGrid {
 		void FormatCell(object sender, DataGridViewCellFormattingEventArgs e) {
 			GridColumn c = ColumnAt(e.ColumnIndex);
 			if (e.RowIndex < 0 || c == null || View == null) return;
+			// Row and cell errors are set here: Mono's DataGridView raises no CellErrorTextNeeded / RowErrorTextNeeded.
+			DataRow r = View.GetDataRow(e.RowIndex);
+			if (r != null) {
+				DataGridViewRow gr = grid.Rows[e.RowIndex];
+				string cellError = r.Table.Columns.Contains(c.FieldName) ? r.GetColumnError(c.FieldName) : "";
+				if (gr.ErrorText != r.RowError) gr.ErrorText = r.RowError;
+				if (gr.Cells[e.ColumnIndex].ErrorText != cellError) gr.Cells[e.ColumnIndex].ErrorText = cellError;
+			}
 			foreach (StyleFormatCondition f in View.FormatConditions)
 				if ((f.Column == null || f.Column == c) && f.Appearance.Options.UseBackColor && f.Matches(View.GetRowCellValue(e.RowIndex, c.FieldName)))
 					e.CellStyle.BackColor = f.Appearance.BackColor;

@@ -161,6 +161,8 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			set {
 				if (value < 0 || value >= RowCount) return;
 				focus = value;
+				// Focusing a row in code makes it the only selected row, as after a rebind.
+				if (OptionsSelection.MultiSelect) { selection.Clear(); selection.Add(rows[value]); }
 				if (pane != null) pane.ApplyState();
 			}
 		}

@@ -138,6 +138,8 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class InRibbonGallery : BaseGallery
     {
+        private ToolStripDropDown dropDown;
+
         public bool FixedHoverImageSize { get; set; }
         public Locations ItemImageLocation { get; set; }
         public event GalleryItemClickEventHandler ItemClick;
@@ -153,7 +155,12 @@ namespace DevExpress.XtraBars.Ribbon
             BaseGallery popup = new BaseGallery();
             InitDropDownGallery?.Invoke(this, new InplaceGalleryEventArgs(popup));
             if (popup.Groups.Count == 0) popup.CreateFrom(this);
-            ToolStripDropDown dd = new ToolStripDropDown();
+            if (dropDown == null) dropDown = new ToolStripDropDown();
+            ToolStripDropDown dd = dropDown;
+            List<ToolStripItem> old = new List<ToolStripItem>();
+            foreach (ToolStripItem i in dd.Items) old.Add(i);
+            dd.Items.Clear();
+            foreach (ToolStripItem i in old) i.Dispose();
             GalleryView view = new GalleryView(popup, false);
             view.Clicked = item =>
             {
@@ -161,7 +168,6 @@ namespace DevExpress.XtraBars.Ribbon
                 OnItemClick(item);
             };
             dd.Items.Add(new ToolStripControlHost(view) { AutoSize = false, Size = view.Size, Margin = Padding.Empty, Padding = Padding.Empty });
-            dd.Closed += (s, e) => anchor.BeginInvoke((MethodInvoker)dd.Dispose);
             dd.Show(anchor, new Point(0, anchor.Height));
         }
     }

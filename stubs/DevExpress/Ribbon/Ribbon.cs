@@ -40,6 +40,32 @@ namespace DevExpress.XtraBars.Ribbon
                 if (value != null && value.Parent != this) Controls.Add(value);
             }
         }
+
+        public RibbonForm() { StartPosition = FormStartPosition.Manual; }
+
+        // The form stays within the screen, as a window manager keeps it (none under Xvfb, where Maximized does nothing).
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            Rectangle screen = Screen.PrimaryScreen.WorkingArea;
+            width = Math.Min(width, screen.Width);
+            height = Math.Min(height, screen.Height);
+            base.SetBoundsCore(Math.Max(screen.X, Math.Min(x, screen.Right - width)), Math.Max(screen.Y, Math.Min(y, screen.Bottom - height)), width, height, specified);
+        }
+
+        // A form closed by its own Load handler (the trial's end) ends the program quietly, as on Windows.
+        protected override void SetVisibleCore(bool value)
+        {
+            try { base.SetVisibleCore(value); }
+            catch (ObjectDisposedException) when (IsDisposed) { }
+        }
+
+        // F1 raises the form's HelpRequested, as Windows' WM_HELP does; Mono sends no WM_HELP.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData != Keys.F1) return base.ProcessCmdKey(ref msg, keyData);
+            OnHelpRequested(new HelpEventArgs(MousePosition));
+            return true;
+        }
     }
 
     public class RibbonPage
@@ -145,6 +171,10 @@ namespace DevExpress.XtraBars.Ribbon
             Height = 143;
             Controls.Add(tabs);
             Controls.Add(toolbarStrip);
+            tabs.SelectedIndexChanged += (s, e) =>
+            {
+                if (tabs.SelectedTab != null) selectedPage = (RibbonPage)tabs.SelectedTab.Tag;
+            };
         }
 
         public string ApplicationButtonAccessibleDescription { get; set; }
@@ -183,6 +213,7 @@ namespace DevExpress.XtraBars.Ribbon
         {
             if (built) return;
             built = true;
+            RibbonPage wanted = selectedPage;
             BuildToolbar();
             foreach (RibbonPage page in Pages)
             {
@@ -211,14 +242,14 @@ namespace DevExpress.XtraBars.Ribbon
                 tp.Controls.Add(flow);
                 tabs.TabPages.Add(tp);
             }
-            SelectedPage = selectedPage;
+            SelectedPage = wanted;
             if (StatusBar != null) StatusBar.Build();
         }
 
         // Application button (opens ApplicationButtonDropDownControl) followed by the quick access toolbar links.
         internal void BuildToolbar()
         {
-            toolbarStrip.Items.Clear();
+            BarItemLinkCollection.ClearViews(toolbarStrip.Items);
             ToolStripButton app = new ToolStripButton(ApplicationCaption, ApplicationIcon)
             {
                 ToolTipText = ApplicationButtonAccessibleDescription,

@@ -213,9 +213,13 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 			{
 				if (foundFile is String)
 				{
-					// Only string paths are supported; any other object is rejected before any
-					// path conversion or download.
+					// A remote path from the log; "Restore Selected Files" passes the original
+					// FileInfo, whose remote form is made as on upload. Others are rejected.
 					ftpFileFullName = foundFile as String;
+				}
+				else if (foundFile is FileInfo)
+				{
+					ftpFileFullName = getConvertedFullName((FileInfo)foundFile);
 				}
 				else
 				{
