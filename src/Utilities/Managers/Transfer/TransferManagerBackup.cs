@@ -155,10 +155,18 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             {
                 restoreTarget.Directory.Create();
             }
-            CopyFrom(new FileInfo(sourceFullName), restoreTarget.FullName);
+            restoreCopy(sourceFullName, restoreTarget.FullName);
             restoreTarget.Refresh();
             fileResultData.transferResult = TRANSFER_RESULT.TRANSFERRED;
             return restoreTarget;
+        }
+
+        /// <summary>
+        /// Brings one copy back from the destination, decrypted when ENCRYPT_KEY is set.
+        /// </summary>
+        protected virtual void restoreCopy(string sourceFullName, string targetFullName)
+        {
+            CopyFrom(new FileInfo(sourceFullName), targetFullName);
         }
 
         /// <summary>

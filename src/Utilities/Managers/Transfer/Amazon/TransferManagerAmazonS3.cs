@@ -102,35 +102,11 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer.Amazon
         }
 
         /// <summary>
-        /// Takes a key (string) or the original file (FileInfo, from the log rows) and writes the
-        /// object back to the original path, decrypted when ENCRYPT_KEY is set.
+        /// Restores from the key that getConvertedFullName gives, decrypted when ENCRYPT_KEY is set.
         /// </summary>
-        public override FileInfo restoreFile(ref SYNCResultFileData fileResultData, object foundFile)
+        protected override void restoreCopy(string sourceFullName, string targetFullName)
         {
-            FileInfo restoreTarget = foundFile as FileInfo;
-            string key;
-            if (restoreTarget != null)
-            {
-                key = getConvertedFullName(restoreTarget);
-            }
-            else if (foundFile is string)
-            {
-                key = (string)foundFile;
-                restoreTarget = new FileInfo(getRevertedConvertedFullName(key));
-            }
-            else
-            {
-                throw new Exception("Unknown file type");
-            }
-            setRestoreFileToFrom(ref fileResultData, restoreTarget, key);
-            if (!restoreTarget.Directory.Exists)
-            {
-                restoreTarget.Directory.Create();
-            }
-            download(key, restoreTarget.FullName, ENCRYPT_KEY);
-            restoreTarget.Refresh();
-            fileResultData.transferResult = TRANSFER_RESULT.TRANSFERRED;
-            return restoreTarget;
+            download(sourceFullName, targetFullName, ENCRYPT_KEY);
         }
 
         /// <summary>
