@@ -148,6 +148,24 @@ public class RunTests
         Assert.Contains("Must have selected one or more log rows", CloseMessage());
     }
 
+    // After a run the log tab shows each directory's row, and at the panel's size at start an expanded directory shows
+    // file rows (the upper grid area lists the directories, the lower one the files).
+    [Fact]
+    public void LogTabShowsEveryDirectoryAndTheFilesOfAnExpandedOne()
+    {
+        string from = Runs.NewFolder("from"), to = Runs.NewFolder("to"), name = "tree-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        for (int i = 0; i < 8; i++) Runs.Write(from, "r" + i + ".txt", "r");
+        Runs.Write(from, "sub/s.txt", "s");
+        Runs.AddAndSelect(name, from, to, "SYNC", "ALL_FILES");
+        Runs.ClickAndWait("barButtonItem9");
+        TransferLogViewer log = LogViewer(name);
+        SplitContainer split = MainWindow.Do(() => Runs.All(log).OfType<SplitContainer>().First());
+        DataGridView[] areas = MainWindow.Do(() => new[] { split.Panel1, split.Panel2 }.Select(p => Runs.All(p).OfType<DataGridView>().First()).ToArray());
+        MainWindow.WaitFor(() => MainWindow.Do(() => areas[0].DisplayedRowCount(false)) == 2, 10);
+        MainWindow.Do(() => MainWindow.Field<GridView>(log, "gridViewSyncLogDirectories").ExpandMasterRow(0));
+        MainWindow.WaitFor(() => MainWindow.Do(() => areas[1].DisplayedRowCount(false)) > 0, 10);
+    }
+
     static string CloseMessage()
     {
         Form box = MainWindow.WaitForDialog();

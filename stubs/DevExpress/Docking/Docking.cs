@@ -141,7 +141,7 @@ namespace DevExpress.XtraBars.Docking
                 Control parent = p.Parent;
                 DockStyle d = ((Control)p).Dock;
                 if (parent == null || p.Splitter != null || d == DockStyle.None || d == DockStyle.Fill) continue;
-                p.Splitter = new Splitter { Dock = d, Visible = p.Visible, MinExtra = 50, MinSize = 30 };
+                p.Splitter = new Splitter { Dock = d, Visible = p.Visibility != DockVisibility.Hidden, MinExtra = 50, MinSize = 30 };
                 parent.Controls.Add(p.Splitter);
                 parent.Controls.SetChildIndex(p.Splitter, parent.Controls.GetChildIndex(p));
             }

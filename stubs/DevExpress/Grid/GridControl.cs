@@ -167,11 +167,18 @@ namespace DevExpress.XtraGrid {
 		internal void ShowDetail(GridView d) {
 			if (focusedView == shownDetail && shownDetail != d) focusedView = null;
 			shownDetail = d;
+			// The area closes once the pending messages ran, so a row collapsed and another expanded in one pass (as the
+			// transfer log does for each file) does not lay the grid out twice.
+			if (d == null && IsHandleCreated) { BeginInvoke(new MethodInvoker(() => { if (shownDetail == null) PlaceDetail(null); })); return; }
+			PlaceDetail(d);
+		}
+		void PlaceDetail(GridView d) {
 			detailPane.Show(d);
 			bool hide = d == null;
 			if (split.Panel2Collapsed != hide) {
 				split.Panel2Collapsed = hide;
-				if (!hide && !splitPlaced && split.Height > 100) { split.SplitterDistance = split.Height / 2; splitPlaced = true; }
+				masterPane.Compact = !hide;
+				if (!hide && !splitPlaced && split.Height > 100) { split.SplitterDistance = masterPane.OneRowHeight; splitPlaced = true; }
 			}
 			if (d != null) { d.CheckRowCount(); detailPane.Sync(); }
 		}

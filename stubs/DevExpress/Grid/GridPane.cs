@@ -16,13 +16,20 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid {
 	internal class GridPane : Panel {
-		class BufferedGrid : DataGridView { public BufferedGrid() { DoubleBuffered = true; } }
+		class BufferedGrid : DataGridView {
+			public BufferedGrid() { DoubleBuffered = true; }
+			// Mono keeps the scroll offset when the grid grows, so the rows above it stay hidden with no scrollbar to reach them.
+			protected override void OnResize(EventArgs e) {
+				if (ColumnHeadersHeight + Rows.GetRowsHeight(DataGridViewElementStates.Visible) <= ClientSize.Height) VerticalScrollBar.Value = 0;
+				base.OnResize(e);
+			}
+		}
 		class BufferedPanel : Panel { public BufferedPanel() { DoubleBuffered = true; ResizeRedraw = true; } }
 
 		readonly GridControl owner;
 		internal readonly DataGridView grid = new BufferedGrid();
 		readonly Panel footer = new BufferedPanel();
-		bool syncing, rebuildPosted;
+		bool syncing, rebuildPosted, footerWanted, compact;
 		GridColumn[] watched = new GridColumn[0];
 		internal GridView View { get; private set; }
 
@@ -78,6 +85,12 @@ namespace DevExpress.XtraGrid {
 			footer.Paint += PaintFooter;
 		}
 
+		/// <summary>Set while a detail is shown below: this master area keeps only its column header and one row, and no footer.</summary>
+		internal bool Compact {
+			set { compact = value; footer.Visible = footerWanted && !value; }
+		}
+		internal int OneRowHeight { get { return grid.ColumnHeadersHeight + grid.RowTemplate.Height + 2; } }
+
 		GridColumn ColumnAt(int index) {
 			return index >= 0 && index < grid.ColumnCount ? grid.Columns[index].Tag as GridColumn : null;
 		}
@@ -100,7 +113,7 @@ namespace DevExpress.XtraGrid {
 			try {
 				if (grid.ColumnCount > 0) grid.RowCount = 0;
 				grid.Columns.Clear();
-				footer.Visible = false;
+				footer.Visible = footerWanted = false;
 				if (v == null) return;
 				v.pane = this;
 				foreach (GridColumn c in v.DisplayColumns()) {
@@ -112,8 +125,9 @@ namespace DevExpress.XtraGrid {
 					col.SortMode = DataGridViewColumnSortMode.NotSortable;
 					col.Tag = c;
 					grid.Columns.Add(col);
-					if (v.OptionsView.ShowFooter && c.SummaryItem.SummaryType != SummaryItemType.None) footer.Visible = true;
+					if (v.OptionsView.ShowFooter && c.SummaryItem.SummaryType != SummaryItemType.None) footerWanted = true;
 				}
+				footer.Visible = footerWanted && !compact;
 				grid.MultiSelect = v.OptionsSelection.MultiSelect;
 				grid.ColumnHeadersDefaultCellStyle.WrapMode = v.Appearance.HeaderPanel.Options.UseTextOptions
 					&& v.Appearance.HeaderPanel.TextOptions.WordWrap == WordWrap.Wrap ? DataGridViewTriState.True : DataGridViewTriState.False;
