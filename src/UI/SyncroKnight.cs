@@ -2008,7 +2008,11 @@ namespace SyncroKnightApp.UI
                     logFile.CopyTo(copyTo.FullName, true);
 
                 }
-                System.Diagnostics.Process.Start(directoryStr);
+                // Mono on Unix hands no folder to the desktop itself, so xdg-open is asked, as for the Contact mail.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", directoryStr);
+                else
+                    System.Diagnostics.Process.Start(directoryStr);
             }
             catch (Exception exc)
             {

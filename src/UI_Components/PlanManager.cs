@@ -563,7 +563,8 @@ namespace SyncroKnightApp.UI_Components
         public void showScheduleForPlan()
         {
             SyncroKnightDS.SyncroKnightDataRow[] selectedRows = getSelectedSyncRows();
-            // Assumes at least one row is selected. With nothing selected, the index throws.
+            if (selectedRows == null || selectedRows.Length != 1)
+                return;
             selectedRows[0].Monitor = SyncroKnight.MONITOR_TYPES.SCHEDULE.ToString();
             this.gridViewSyncPlansList.ValidateEditor();
             this.gridViewSyncPlansList.UpdateCurrentRow();
