@@ -23,8 +23,17 @@ namespace DevExpress.XtraGrid {
 				if (ColumnHeadersHeight + Rows.GetRowsHeight(DataGridViewElementStates.Visible) <= ClientSize.Height) VerticalScrollBar.Value = 0;
 				base.OnResize(e);
 			}
+			protected override void OnPaint(PaintEventArgs e) { try { base.OnPaint(e); } catch (Exception x) when (TableChanged(x)) { } }
 		}
-		class BufferedPanel : Panel { public BufferedPanel() { DoubleBuffered = true; ResizeRedraw = true; } }
+		class BufferedPanel : Panel {
+			public BufferedPanel() { DoubleBuffered = true; ResizeRedraw = true; }
+			protected override void OnPaint(PaintEventArgs e) { try { base.OnPaint(e); } catch (Exception x) when (TableChanged(x)) { } }
+		}
+		/// <summary>What reading a bound table throws while an engine's worker changes it. A paint that meets it is dropped:
+		/// the refresh posted for that change paints again.</summary>
+		static bool TableChanged(Exception e) {
+			return e is NullReferenceException || e is InvalidOperationException || e is ArgumentException || e is IndexOutOfRangeException || e is DataException;
+		}
 
 		readonly GridControl owner;
 		internal readonly DataGridView grid = new BufferedGrid();

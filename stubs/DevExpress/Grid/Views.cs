@@ -79,7 +79,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 			details.Clear(); selection.Clear();
 			builtVersion = -1; fresh = true;
 		}
-		static bool Alive(DataRow r) { return r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached; }
+		static bool Alive(DataRow r) { return r != null && r.RowState != DataRowState.Deleted && r.RowState != DataRowState.Detached; }
 
 		/// <summary>The rows in display order (the row handles 0..Count-1), rebuilt when the data changed.</summary>
 		List<DataRow> Rows { get { EnsureRows(); return rows; } }
