@@ -29,9 +29,9 @@ namespace DevExpress.XtraGrid {
 			public BufferedPanel() { DoubleBuffered = true; ResizeRedraw = true; }
 			protected override void OnPaint(PaintEventArgs e) { try { base.OnPaint(e); } catch (Exception x) when (TableChanged(x)) { } }
 		}
-		/// <summary>What reading a bound table throws while an engine's worker changes it. A paint that meets it is dropped:
-		/// the refresh posted for that change paints again.</summary>
-		static bool TableChanged(Exception e) {
+		/// <summary>What reading a bound table throws while an engine's worker changes it. A paint or rebuild that meets it is
+		/// dropped: the refresh posted for that change runs it again.</summary>
+		internal static bool TableChanged(Exception e) {
 			return e is NullReferenceException || e is InvalidOperationException || e is ArgumentException || e is IndexOutOfRangeException || e is DataException;
 		}
 

@@ -93,7 +93,7 @@ namespace DevExpress.XtraGrid.Views.Grid {
 				System.Collections.IEnumerable src = parentRow != null ? (Alive(parentRow) ? parentRow.GetChildRows(relation) : new DataRow[0])
 					: table != null ? (System.Collections.IEnumerable)table.Rows : new DataRow[0];
 				foreach (DataRow r in src) if (Alive(r)) n.Add(r);
-			} catch (Exception e) when (e is InvalidOperationException || e is IndexOutOfRangeException || e is ArgumentException) {
+			} catch (Exception e) when (GridPane.TableChanged(e)) {
 				return;   // the table changed under us on another thread; the posted refresh rebuilds again
 			}
 			DataRow oldFocus = focus >= 0 && focus < rows.Count ? rows[focus] : null;
