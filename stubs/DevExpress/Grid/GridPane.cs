@@ -107,9 +107,13 @@ namespace DevExpress.XtraGrid {
 		/// <summary>Shows a view (null shows nothing): its displayed columns, then its rows.</summary>
 		internal void Show(GridView v) {
 			if (v != View) {
+				// A detail view of another master row is a clone of the same template: it shares the columns and options,
+				// so the built columns and rows stay and Sync only adds or removes the difference. The current cell is cleared:
+				// Mono keeps the scroll position when rows are removed, and moving to the view's focused row scrolls to it.
+				bool sameTemplate = v != null && View != null && v.Columns == View.Columns && grid.ColumnCount > 0;
 				if (View != null) View.pane = null;
 				View = v;
-				BuildColumns();
+				if (sameTemplate) { v.pane = this; syncing = true; grid.CurrentCell = null; syncing = false; } else BuildColumns();
 			}
 			Sync();
 		}
@@ -120,7 +124,7 @@ namespace DevExpress.XtraGrid {
 			foreach (GridColumn c in watched) c.LayoutChanged += OnColumnLayoutChanged;
 			syncing = true;
 			try {
-				if (grid.ColumnCount > 0) grid.RowCount = 0;
+				if (grid.ColumnCount > 0) grid.Rows.Clear();   // one removal, where RowCount = 0 removes the rows one at a time
 				grid.Columns.Clear();
 				footer.Visible = footerWanted = false;
 				if (v == null) return;
@@ -174,8 +178,10 @@ namespace DevExpress.XtraGrid {
 				int f = v.FocusedRowHandle;
 				if (f >= 0 && f < grid.RowCount && (grid.CurrentCell == null || grid.CurrentCell.RowIndex != f))
 					grid.CurrentCell = grid[grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : 0, f];
-				grid.ClearSelection();
-				foreach (int h in v.GetSelectedRows()) if (h < grid.RowCount) grid.Rows[h].Selected = true;
+				// Only the rows that change are set: Mono's ClearSelection scans every cell of every row.
+				List<int> wanted = new List<int>(v.GetSelectedRows());
+				foreach (DataGridViewRow r in grid.SelectedRows) if (!wanted.Contains(r.Index)) r.Selected = false;
+				foreach (int h in wanted) if (h < grid.RowCount) grid.Rows[h].Selected = true;
 			} catch (InvalidOperationException) {
 			} finally { syncing = false; }
 			owner.UpdateNavigator();
