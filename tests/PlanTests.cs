@@ -129,7 +129,19 @@ public class PlanTests
         Plans.Click("barButtonItemRefresh");
         Plans.Settle();
         Assert.Contains(name + " changed", Plans.GridNames());
+
+        // a plan list that can't be read is left as it is, and the plans read after it still refuse a duplicate name
+        string broken = before.Substring(0, before.Length / 2);
+        File.WriteAllText(path, broken);
+        Plans.Click("barButtonItemRefresh");
+        Plans.Settle();
+        Assert.Equal(broken, File.ReadAllText(path));
         Plans.Restore(before);
+        string first = Plans.SavedNames()[0];
+        Plans.Click("barButtonItemNinja");
+        Plans.FillAndOk(first, Plans.NewFolder("from"), Plans.NewFolder("to"));
+        Assert.StartsWith("Plan Name " + first + " already exists.", Plans.Answer("Cancel"));
+        Plans.Settle();
     }
 
     [Fact]

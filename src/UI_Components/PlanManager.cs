@@ -709,6 +709,7 @@ namespace SyncroKnightApp.UI_Components
             Cursor oldCursor = Cursor.Current;
             string pathPlanList = NetworkMate.FullPathSyncListPlanList;
             string pathSyncListFtpList = NetworkMate.FullPathSyncListFTPList;
+            bool readFailed = false;
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -726,7 +727,12 @@ namespace SyncroKnightApp.UI_Components
                 }
                 catch (Exception exception)
                 {
+                    readFailed = true;
                     AppMate.HandleException(exception);
+                    // A failed ReadXml leaves the key constraints off, and later reads keep them
+                    // off. The part read is dropped so that they can be turned back on.
+                    this.syncroKnightDS1.Clear();
+                    this.syncroKnightDS1.EnforceConstraints = true;
                 }
                 try
                 {
@@ -738,14 +744,16 @@ namespace SyncroKnightApp.UI_Components
                 }
                 catch (Exception exception)
                 {
+                    readFailed = true;
                     AppMate.HandleException(exception);
                 }
             }
             finally
             {
                 // Saving in finally writes back the normalized values from resetSyncRow. If a read
-                // failed, the file is rewritten from whatever the dataset holds at that point.
-                saveSyncLists();
+                // failed, nothing is saved, so the files that could not be read stay as they are.
+                if (!readFailed)
+                    saveSyncLists();
                 Cursor.Current = oldCursor;
             }
         }
