@@ -32,6 +32,16 @@ public class PlanTests
         Assert.StartsWith("Source " + from + " and " + Environment.NewLine + "Destination " + to + " combination ", Plans.Answer("Cancel"));
         Plans.Settle();
         Assert.Single(Plans.Saved(), p => p.Full_Name_To == to);
+
+        // OK to edit the clashing values, then Cancel: nothing of the refused plan is kept, its FTP settings neither
+        Plans.Click("barButtonItemNinja");
+        FTPSettings ftp = Plans.Open<NewPlanWizard>().FtpSettings;
+        string server = MainWindow.Do(() => { ftp.FTPAddress = "localhost"; ftp.InitialDirectory = Unique("dir"); return ftp.FTPAddressInitialDirectory; });
+        Plans.FillAndOk(name, from, server);
+        Plans.Answer("OK");
+        Plans.Press(Plans.Open<NewPlanWizard>(), "Cancel");
+        Plans.Settle();
+        Assert.DoesNotContain(server, File.ReadAllText(NetworkMate.FullPathSyncListFTPList));
         Plans.Restore(before);
     }
 

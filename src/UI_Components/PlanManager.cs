@@ -2401,10 +2401,11 @@ namespace SyncroKnightApp.UI_Components
                     DialogResult res = MessageBox.Show(this, msg, "Adjust?", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                     if (res == DialogResult.OK)
                     {
-                        // OK re-opens the wizard with the values the user entered. When the retry
-                        // returns, execution continues below, so the FTP and schedule steps run
-                        // again for this plan.
+                        // OK re-opens the wizard with the values the user entered. The retry runs
+                        // the FTP and schedule steps itself, for a plan it adds, so they are not run
+                        // again here.
                         addEditSyncPlan(editing, ref ftpRow, ref syncPlan, npw);
+                        return;
                     }
                     else
                     {
