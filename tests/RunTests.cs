@@ -50,6 +50,14 @@ public class RunTests
         Assert.Equal(new[] { "a.txt:TRANSFERRED", "b.txt:TRANSFERRED", "c.zip:EXCLUDED" },
             local.SyncroKnightFiles.Cast<SyncroNightFilesDS.SyncroKnightFilesRow>().Select(f => f.File_Name_From + ":" + f.Result).OrderBy(x => x).ToArray());
         Assert.Equal(3, remote.SyncroKnightFiles.Count);
+
+        // the plan's progress reported, then at once the user's edit of the plan: the edit is kept
+        MainWindow.Do(() =>
+        {
+            Plans.Manager.updatePlanTransferEffect(new SYNCResultPlanData { PlanName = name, FileNumOf = "3 / 3", Progress = 100, TrasnferStatus = SyncroKnightApp.UI.SyncroKnight.TRANSFER_STATUS.COMPLETED });
+            Runs.Plan(name).Filter = "IMAGES";
+        });
+        Assert.Equal("IMAGES", MainWindow.Do(() => Runs.Plan(name).Filter));
     }
 
     [Fact]

@@ -614,12 +614,18 @@ namespace SyncroKnightApp.UI_Components
 
         public void updatePlanTransferEffect(SYNCResultPlanData resultPlanData)
         {
+            // A report from a worker thread is handed to the grid's thread, where the copy below,
+            // its update and the swap follow one another with no edit or other report between.
+            if (gridControlSyncList.InvokeRequired)
+            {
+                gridControlSyncList.Invoke(new Action<SYNCResultPlanData>(updatePlanTransferEffect), resultPlanData);
+                return;
+            }
             SyncroKnightDS.SyncroKnightDataRow transferPlanRow = null;
             try
             {
                 // The update is applied to a copy of the dataset, which then replaces the grid's
-                // data source on the UI thread. This method may be called from a worker thread,
-                // and it never edits the bound rows directly.
+                // data source. It never edits the bound rows directly.
                 SyncroKnightDS syncDSClone = this.SyncroKnightDSList;
                 DataRow[] atRows = syncDSClone.SyncroKnightData.Select(string.Format("[Plan Name]  = '{0}'", escapeFilterValue(resultPlanData.PlanName)));
                 // Plan names are expected to be unique. Zero matches or more than one both count
@@ -638,10 +644,8 @@ namespace SyncroKnightApp.UI_Components
                 transferPlanRow.RowError = resultPlanData.ErrorMessage;
                 transferPlanRow.EndEdit();
                 UpdateSyncPlansDataSourceDelegate updateSyncPlansDataSourceDelegate = new UpdateSyncPlansDataSourceDelegate(UpdateSyncPlansGridDataSource);
-                // BeginInvoke posts the swap to the grid's thread and returns at once. The worker
-                // thread never waits on the UI, and the data-source change always happens on the
-                // thread that owns the grid.
-                gridControlSyncList.BeginInvoke(updateSyncPlansDataSourceDelegate, syncDSClone);
+                // The swap is made at once, on the thread that owns the grid.
+                updateSyncPlansDataSourceDelegate(syncDSClone);
             }
             catch (Exception)
             {
