@@ -1688,7 +1688,7 @@ namespace SyncroKnightApp.UI_Components
 
         /// <summary>
         /// Matches changed files to BACKUP plans only. A file belongs to a plan when its directory
-        /// path starts with the plan's From path, so files in sub-folders match as well.
+        /// is the plan's From folder or lies under it, so files in sub-folders match as well.
         /// </summary>
         private void executeSpecificPlan_s_ForChangedFilesThreaded(System.Array fullPaths)
         {
@@ -1705,10 +1705,9 @@ namespace SyncroKnightApp.UI_Components
                     {
                         FileInfo fi = new FileInfo(o.ToString());
                         DirectoryInfo fiDir = fi.Directory;
-                        // This is a plain text prefix test. Example: with From = C:\Data, a file
-                        // in C:\Database\x.txt also matches, because "C:\Database" starts with
-                        // "C:\Data".
-                        if (fiDir.FullName.StartsWith(syncRow.Full_Name_From))
+                        // Both paths end in a separator for the prefix test. Example: with From =
+                        // C:\Data, a file in C:\Data\x.txt matches, one in C:\Database\x.txt does not.
+                        if ((fiDir.FullName.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(syncRow.Full_Name_From.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
                         {
                             files.Add(fi);
                         }
