@@ -51,8 +51,11 @@ public class StartTests
         bool saveOnClosing = Settings.Default.SaveOnClosing;
         ViewClick(MainWindow.Field<BarCheckItem>(form, "barCheckItemSaveLayoutOnClosing"));
         Assert.Equal(!saveOnClosing, Settings.Default.SaveOnClosing);
+        Settings.Default.Save();
+        Assert.Equal(!saveOnClosing, new Settings().SaveOnClosing);   // the next start reads it back
         ViewClick(MainWindow.Field<BarCheckItem>(form, "barCheckItemSaveLayoutOnClosing"));
         Assert.Equal(saveOnClosing, Settings.Default.SaveOnClosing);
+        Settings.Default.Save();
 
         MainWindow.Do(() => logs.Visibility = DockVisibility.Hidden);
         Call(form, "barSubItemDockPanelList_GetItemData", null, EventArgs.Empty);

@@ -8,7 +8,6 @@ namespace SyncroKnightApp.Properties {
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
         public Settings() {
-            SaveOnClosing = true;   
         }
         
         private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
