@@ -2491,10 +2491,12 @@ namespace SyncroKnightApp.UI_Components
                 if (res != DialogResult.Yes)
                     return;
                 syncroKnightDS1.SyncroKnightData.BeginLoadData();
-                // Handles are taken before deletion, and each DeleteRow can shift later handles.
+                // Handles are taken before deletion, and each DeleteRow shifts the handles after it,
+                // so the rows are deleted from the last handle to the first.
                 // The list is always saved afterwards, even if the user cancels.
                 int[] vars = this.gridViewSyncPlansList.GetSelectedRows();
-                for (int off = 0; off < vars.Length; off++)
+                Array.Sort(vars);
+                for (int off = vars.Length - 1; off >= 0; off--)
                 {
                     this.gridViewSyncPlansList.DeleteRow(vars[off]);
                 }
