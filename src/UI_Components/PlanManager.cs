@@ -164,7 +164,7 @@ namespace SyncroKnightApp.UI_Components
 
         /// <summary>
         /// The control subscribes to the singleton scheduler, which outlives it. These handlers are
-        /// never removed in Dispose.
+        /// removed in Dispose.
         /// </summary>
         public PlanManager()
         {
@@ -2664,6 +2664,11 @@ namespace SyncroKnightApp.UI_Components
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                backupSchedular.AppointmentReminderDoWork -= new BackupSchedular.AppointmentReminderEventHandler(SyncroSchedular_AppointmentReminderDoWork);
+                backupSchedular.AppointmentsChangedDoWork -= new BackupSchedular.AppointmentsChangedEventHandler(syncroKnightSchedular_AppointmentsChangedDoWork);
             }
             base.Dispose(disposing);
         }
