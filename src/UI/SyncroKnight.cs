@@ -1279,7 +1279,9 @@ namespace SyncroKnightApp.UI
                 bw.RunWorkerAsync(foundSyncListExe.Directory);
 
                 FileInfo foundPlanList = new FileInfo(NetworkMate.FullPathSyncListPlanList);
-                foundSyncListExe.CopyTo(foundPlanList.FullName, true);
+                // The folder chosen may be the one that already holds the plan list.
+                if (foundSyncListExe.FullName != foundPlanList.FullName)
+                    foundSyncListExe.CopyTo(foundPlanList.FullName, true);
                 planManager.loadSyncLists();
 
             }
@@ -1315,7 +1317,7 @@ namespace SyncroKnightApp.UI
                 FileInfo fileToFind = new FileInfo(NetworkMate.FullPathSyncListFTPList);
                 FileInfo[] foundFileInfos = directory.GetFiles(fileToFind.Name, SearchOption.AllDirectories);
 
-                if (foundFileInfos != null && foundFileInfos.Length > 0)
+                if (foundFileInfos != null && foundFileInfos.Length > 0 && foundFileInfos[0].FullName != fileToFind.FullName)
                 {
                     foundFileInfos[0].CopyTo(fileToFind.FullName, true);
                 }
