@@ -2493,7 +2493,7 @@ namespace SyncroKnightApp.UI
             // barButtonItemCancel
             // 
             this.barButtonItemCancel.Caption = "Cancel";
-            this.barButtonItemCancel.Id = 10;
+            this.barButtonItemCancel.Id = 116;
             this.barButtonItemCancel.Name = "barButtonItemCancel";
             this.barButtonItemCancel.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemCancel_ItemClick);
             // 
@@ -2616,7 +2616,7 @@ namespace SyncroKnightApp.UI
             this.barButtonItemRegister});
             this.ribbonControl1.LargeImages = this.imageCollectionLarger;
             this.ribbonControl1.Location = new System.Drawing.Point(0, 0);
-            this.ribbonControl1.MaxItemId = 115;
+            this.ribbonControl1.MaxItemId = 117;
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPageSetup,
@@ -2667,7 +2667,7 @@ namespace SyncroKnightApp.UI
             // barButtonItem9
             // 
             this.barButtonItem9.Caption = "Run Selected Plan";
-            this.barButtonItem9.Id = 21;
+            this.barButtonItem9.Id = 115;
             this.barButtonItem9.ImageIndex = 21;
             this.barButtonItem9.LargeImageIndex = 24;
             this.barButtonItem9.Name = "barButtonItem9";
