@@ -73,6 +73,31 @@ public class WatcherTests
         finally { Plans.Restore(before); }
     }
 
+    // Two automatic backup plans on sibling folders whose names share a start ("data", "data2"): a file added to the
+    // second is backed up by the second plan alone.
+    [Fact]
+    public void BackupWatcherBacksUpASiblingFolderWhoseNameExtendsAnotherPlansFolder()
+    {
+        string before = SavedPlanList(), data = Folder("data"), data2 = Directory.CreateDirectory(data + "2").FullName, to = Folder("to"), to2 = Folder("to2");
+        string id = Path.GetFileName(Path.GetDirectoryName(data));
+        AddPlan("data " + id, data, to, "BACKUP", "AUTOMATIC");
+        AddPlan("data2 " + id, data2, to2, "BACKUP", "AUTOMATIC");
+        try
+        {
+            if (Caption("barButtonItemFileWatcher") == "Backup Watcher(Running)") ClickTo("barButtonItemFileWatcher", "Backup Watcher(Stopped)");
+            ClickTo("barButtonItemFileWatcher", "Backup Watcher(Running)");
+            File.WriteAllText(Path.Combine(data2, "sibling.txt"), "s");
+            MainWindow.WaitFor(() => Found(to2, "sibling.txt") == "s", 40);
+            Thread.Sleep(5000);
+            Assert.Null(Found(to, "sibling.txt"));
+        }
+        finally
+        {
+            ClickTo("barButtonItemFileWatcher", "Backup Watcher(Stopped)");
+            Plans.Restore(before);
+        }
+    }
+
     static void Run(string command, string args)
     {
         using (Process p = Process.Start(new ProcessStartInfo(command, args) { UseShellExecute = false }))

@@ -39,6 +39,7 @@ namespace SyncroKnightApp.UI_Components
     private System.Windows.Forms.Timer timerPoleChangedFiles;
     private static readonly object _WatchedFilesChangedDoWork = new object();
     private Queue changedFiles = new Queue();
+    private bool backupWatcherStopped = true;
 
     public BackupWatcher()
     {
@@ -90,16 +91,16 @@ namespace SyncroKnightApp.UI_Components
             {
               System.IO.FileSystemWatcher fileWatcher = fsw as System.IO.FileSystemWatcher;
               string path = fileWatcher.Path;
-              // This is a plain string prefix test, so a path such as C:\Data2 is treated as lying
-              // under a watcher on C:\Data.
-              if (newPath.Equals(path) || newPath.StartsWith(path))
+              // The prefix ends at a folder separator, so C:\Data2 does not count as lying under a
+              // watcher on C:\Data.
+              if (newPath.Equals(path) || newPath.StartsWith(path.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar))
               {
                 System.Console.WriteLine("Using existing path: " + newPath + "\t" + path);
 
                 addNew = false;
                 break;
               }
-              else if (path.StartsWith(newPath))
+              else if (path.StartsWith(newPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar))
               {
                 System.Console.WriteLine("Using new path: " + newPath + "\t" + path);
                 // Widening an existing watcher to the parent folder covers both plans with one
@@ -165,6 +166,7 @@ namespace SyncroKnightApp.UI_Components
 
     public void stopBackupWatcher()
     {
+      backupWatcherStopped = true;
       stopFileSystemWatchers();
       timerPoleChangedFiles.Enabled = false;
     }
@@ -178,13 +180,15 @@ namespace SyncroKnightApp.UI_Components
 
     public void startBackupWatcher()
     {
+      backupWatcherStopped = false;
       timerPoleChangedFiles.Enabled = true;
     }
 
     private void timerPoleChangedFiles_Tick(System.Object sender, System.EventArgs e)
     {
-      // The timer stays stopped while subscribers handle the list and starts again in finally, so
-      // a slow or failing handler cannot cause overlapping ticks.
+      // The timer stays stopped while subscribers handle the list and starts again in finally,
+      // unless a subscriber stopped the watcher, so a slow or failing handler cannot cause
+      // overlapping ticks.
       timerPoleChangedFiles.Stop();
       try
       {
@@ -197,10 +201,11 @@ namespace SyncroKnightApp.UI_Components
             {
               arr = changedFiles.ToArray();
               RaiseWatchedFilesChangedEvent(arr);
-              // The queue is cleared only after the event returns, so paths queued during the
-              // handler are lost; if a handler throws, the queue is kept and sent again on the
-              // next tick.
-              changedFiles.Clear();
+              // Only the reported paths leave the queue after the event returns, so paths queued
+              // during the handler wait for the next tick; if a handler throws, the queue is kept
+              // and sent again on the next tick.
+              for (int i = 0; i < arr.Length; i++)
+                changedFiles.Dequeue();
             }
           }
         }
@@ -211,7 +216,8 @@ namespace SyncroKnightApp.UI_Components
       }
       finally
       {
-        timerPoleChangedFiles.Start();
+        if (!backupWatcherStopped)
+          timerPoleChangedFiles.Start();
       }
     }
 

@@ -1693,10 +1693,9 @@ namespace SyncroKnightApp.UI_Components
                     {
                         FileInfo fi = new FileInfo(o.ToString());
                         DirectoryInfo fiDir = fi.Directory;
-                        // This is a plain text prefix test. Example: with From = C:\Data, a file
-                        // in C:\Database\x.txt also matches, because "C:\Database" starts with
-                        // "C:\Data".
-                        if (fiDir.FullName.StartsWith(syncRow.Full_Name_From))
+                        // The prefix ends at a folder separator. Example: with From = C:\Data, a
+                        // file in C:\Data\Sub\x.txt matches and one in C:\Database\x.txt does not.
+                        if ((fiDir.FullName + Path.DirectorySeparatorChar).StartsWith(syncRow.Full_Name_From.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
                         {
                             files.Add(fi);
                         }
