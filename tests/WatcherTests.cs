@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using FortitudeITUtilities;
@@ -145,6 +146,35 @@ public class WatcherTests
             watcher.SyncRemovableDriveReadyDoWork -= count;
             if (mounted) Run("umount", mount);
             foreach (var box in MainWindow.Dialogs()) Plans.Press(box, "No");
+            Plans.Restore(before);
+        }
+    }
+
+    // A SYNC plan's drive is ready with another volume label than the plan's: the user is asked from the UI thread, as
+    // the watcher's events are raised there.
+    [Fact]
+    public void SyncWatcherAsksAboutADriveWithAnotherLabelOnTheUiThread()
+    {
+        string before = SavedPlanList(), from = Folder("from"), to = Folder("to");
+        string name = "label " + Path.GetFileName(Path.GetDirectoryName(from));
+        SyncDriveWatcher watcher = MainWindow.Field<SyncDriveWatcher>(MainWindow.Form, "syncDriveWatcher");
+        bool? onUi = null;
+        SyncDriveWatcher.SyncRemovableDriveReadyNewVolumeLabelEventHandler seen = (s, e) => { if (e.SyncData.Plan.Plan_Name == name) onUi = !MainWindow.Form.InvokeRequired; };
+        watcher.SyncRemovableDriveReadyNewVolumeLabelDoWork += seen;
+        try
+        {
+            AddPlan(name, from, to, "SYNC", "MANUAL");
+            MainWindow.Do(() => Plans.Manager.PlanRows.First(p => p.Plan_Name == name).Volume_Label_From = "another " + name);
+            if (Caption("barButtonItemStartMonitor") != "Sync Watcher(Running)") ClickTo("barButtonItemStartMonitor", "Sync Watcher(Running)");
+            Form box = MainWindow.WaitForDialog();
+            Assert.Contains("A new drive was inserted", Runs.Text(box));
+            Plans.Press(box, "No");
+            MainWindow.WaitFor(() => onUi != null, 10);
+            Assert.True(onUi);
+        }
+        finally
+        {
+            watcher.SyncRemovableDriveReadyNewVolumeLabelDoWork -= seen;
             Plans.Restore(before);
         }
     }

@@ -293,8 +293,9 @@ namespace SyncroKnightApp.UI_Components
     }
 
     /// <summary>
-    /// Runs on the worker thread, so it raises no events directly; the first-time ready case goes
-    /// through reportProgressUpdate and reaches subscribers in the ProgressChanged handler.
+    /// Runs on the worker thread, so it raises no events directly; both the first-time ready case
+    /// and a drive with a new label go through reportProgressUpdate and reach subscribers in the
+    /// ProgressChanged handler.
     /// </summary>
     private void syncWatcherScanPlans(SyncroKnightDS syncListClone, FortitudeITUtilities.BackgroundWorkerExtended worker)
     {
@@ -329,15 +330,15 @@ namespace SyncroKnightApp.UI_Components
               SYNCData sYNCData = new SYNCData(planRow);
 
 
-              // The new-label event is raised straight from the worker thread, not through
-              // ReportProgress, so its handlers run off the UI thread.
+              // The new-label event goes through ReportProgress too, so its handlers run on the UI
+              // thread.
               if (removableDriveInserted)//drive inserted into from/to path but not volume label match
               {
                 bool wasReady = planWasReady(planName);
                 if (!wasReady)//NEW Drive not Synced yet
                 {
                   addPlanToStatusLog(planName, true);
-                  RaiseSyncRemovableDriveReadyNewVolumeLabelEvent(sYNCData, message, planName);
+                  worker.reportProgressUpdate(new SyncRemovableDriveReadyNewVolumeLabelEventArgs(sYNCData, message, planName));
                 }
               }
               else//DRIVE VOLUME LABELS ARE NUMBERED AS CONFIGURED...
@@ -489,6 +490,11 @@ namespace SyncroKnightApp.UI_Components
             if (e.UserState is SYNCData)
             {
               RaiseSyncRemovableDriveReadyEvent(e.UserState as SYNCData);
+            }
+            else if (e.UserState is SyncRemovableDriveReadyNewVolumeLabelEventArgs)
+            {
+              SyncRemovableDriveReadyNewVolumeLabelEventArgs newLabel = (SyncRemovableDriveReadyNewVolumeLabelEventArgs)e.UserState;
+              RaiseSyncRemovableDriveReadyNewVolumeLabelEvent(newLabel.SyncData, newLabel.VolumeLabelMessage, newLabel.VolumeLabelTEMP);
             }
           }
           else
