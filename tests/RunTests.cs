@@ -166,6 +166,33 @@ public class RunTests
         MainWindow.WaitFor(() => MainWindow.Do(() => areas[1].DisplayedRowCount(false)) > 0, 10);
     }
 
+    // The log tab during a run: its rows change on the UI thread, where its grid reads them, and a directory's row reads
+    // WORKING while its file is copied and COMPLETED once the file is done.
+    [Fact]
+    public void LogRowsChangeOnTheUiThreadAndADirectoryCompletesAfterItsFile()
+    {
+        string from = Runs.NewFolder("from"), to = Runs.NewFolder("to"), name = "live-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+        Runs.Write(from, "a.txt", "a");
+        Runs.AddAndSelect(name, from, to, "SYNC", "ALL_FILES");
+        Runs.ClickAndWait("barButtonItem9");
+        SyncroNightFilesDS log = MainWindow.Field<SyncroNightFilesDS>(LogViewer(name), "cloneSyncroLogFilesDS");
+        WorkerEngine engine = MainWindow.Field<WorkerEngine>(MainWindow.Form, "transferEngine");
+        bool offUi = false;
+        string during = null;
+        System.Data.DataRowChangeEventHandler changed = (s, e) => offUi |= MainWindow.Form.InvokeRequired;
+        WorkerEngine.TransferProgressUpdateStartEventHandler started = (s, e) => during = MainWindow.Do(() => log.SyncroKnightLogDirectory.FindByDirectory(from).Status);
+        log.SyncroKnightFiles.RowChanged += changed; log.SyncroKnightLogDirectory.RowChanged += changed; engine.TransferProgressUpdateStartDoWork += started;
+        try
+        {
+            Runs.Select(Runs.Plan(name));
+            Runs.ClickAndWait("barButtonItem9");
+        }
+        finally { log.SyncroKnightFiles.RowChanged -= changed; log.SyncroKnightLogDirectory.RowChanged -= changed; engine.TransferProgressUpdateStartDoWork -= started; }
+        Assert.False(offUi);
+        Assert.Equal("WORKING", during);
+        Assert.Equal("COMPLETED", MainWindow.Do(() => log.SyncroKnightLogDirectory.FindByDirectory(from).Status));
+    }
+
     static string CloseMessage()
     {
         Form box = MainWindow.WaitForDialog();

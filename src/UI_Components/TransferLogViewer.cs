@@ -389,6 +389,7 @@ namespace SyncroKnightApp.UI_Components {
 																													   new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.repositoryItemImageComboBoxStatus.LargeImages = this.imageCollectionStatus;
 			this.repositoryItemImageComboBoxStatus.Name = "repositoryItemImageComboBoxStatus";
+			this.repositoryItemImageComboBoxStatus.SmallImages = this.imageCollectionStatus;
 			// 
 			// colSizeDirectoryList
 			// 
@@ -841,8 +842,11 @@ namespace SyncroKnightApp.UI_Components {
 		/// </summary>
 		/// <param name="sYNCResultPlanData"></param>
 		public void transferCompleted(SYNCResultPlanData sYNCResultPlanData) {
-			// The grid is reset on the UI thread before saving. saveLogFile itself runs on the
-			// calling thread.
+			// Runs on the UI thread, as the grid reads the dataset that saving commits there.
+			if(gridControlSyncLog.InvokeRequired) {
+				gridControlSyncLog.Invoke(new Action<SYNCResultPlanData>(transferCompleted), sYNCResultPlanData);
+				return;
+			}
 			gridControlSyncLog.Invoke(new ResetGridViewDelegate(this.ResetGridView));
 			this.saveLogFile();
 		}
@@ -852,13 +856,18 @@ namespace SyncroKnightApp.UI_Components {
 		/// <param name="sYNCResultPlanData"></param>
 		/// <param name="sYNCResultFileData"></param>
 		public void transferFileProgressStart(SYNCResultPlanData sYNCResultPlanData, SYNCResultFileData sYNCResultFileData) {
+			// The rows are edited on the UI thread, where the grid reads the same dataset.
+			if(gridControlSyncLog.InvokeRequired) {
+				gridControlSyncLog.Invoke(new Action<SYNCResultPlanData, SYNCResultFileData>(transferFileProgressStart), sYNCResultPlanData, sYNCResultFileData);
+				return;
+			}
 			SyncroNightFilesDS.SyncroKnightFilesRow syncroFileRow				= null;
 			DirectoryInfo transferedFileDirectory		= null;
 			try {
 				string transferedFileFullName							= sYNCResultFileData.transferedFile.FullName;
 				transferedFileDirectory									= sYNCResultFileData.transferedFile.Directory;
-				// The directory row is created or marked WORKING first, so that the finally block
-				// below can find it.
+				// The directory row is created or marked WORKING first, so that an error below and
+				// the file's end can find it.
 				this.setSyncroKnightLogRowsDirectory(transferedFileDirectory);
 				// Full Name From is the lookup key for file rows. A file that is transferred again
 				// reuses its row instead of adding a duplicate.
@@ -893,9 +902,6 @@ namespace SyncroKnightApp.UI_Components {
 				if(syncroFileRow != null) {
 					syncroFileRow.EndEdit();
 				}
-				// This runs even after an error, so the directory is marked COMPLETED/SCANNED
-				// right after an error was recorded. Its File Count is left unchanged.
-				setTransferResultsDirectory(transferedFileDirectory, FLAG_DIRECTORY_FILE_COUNT_DONT_CHANGE);
 			}
 		}
 		/// <summary>
@@ -904,6 +910,10 @@ namespace SyncroKnightApp.UI_Components {
 		/// <param name="sYNCResultPlanData"></param>
 		/// <param name="sYNCResultFileData"></param>
 		public void transferFileProgressEnd(SYNCResultPlanData sYNCResultPlanData, SYNCResultFileData sYNCResultFileData) {
+			if(gridControlSyncLog.InvokeRequired) {
+				gridControlSyncLog.Invoke(new Action<SYNCResultPlanData, SYNCResultFileData>(transferFileProgressEnd), sYNCResultPlanData, sYNCResultFileData);
+				return;
+			}
 			SyncroNightFilesDS.SyncroKnightFilesRow syncroFileRow				= null;
 			DirectoryInfo transferedFileDirectory		= null;
 			try {
@@ -925,8 +935,12 @@ namespace SyncroKnightApp.UI_Components {
 				syncroFileRow.Size										= sYNCResultFileData.transferedFile.Length;
 				syncroFileRow.Status									= TransferManager.TRANSFER_STATUS.COMPLETED.ToString();
 				syncroFileRow.Result									= sYNCResultFileData.transferResult.ToString();
+				// The directory is marked COMPLETED/SCANNED once its file is done, and not after an
+				// error. Its File Count is left unchanged.
+				setTransferResultsDirectory(transferedFileDirectory, FLAG_DIRECTORY_FILE_COUNT_DONT_CHANGE);
 			} catch (Exception exp) {
 				AppMate.HandleException(exp);
+				this.setTransferErrorResults(syncroFileRow, exp);
 				this.setTransferErrorResultsDirectory(transferedFileDirectory, exp);
 			} finally {
 				if(syncroFileRow != null) {
