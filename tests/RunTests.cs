@@ -193,6 +193,20 @@ public class RunTests
         Assert.Equal("COMPLETED", MainWindow.Do(() => log.SyncroKnightLogDirectory.FindByDirectory(from).Status));
     }
 
+    // J7's DATE choices: the sub-directory and the file-name prefix are the day's date, in names Windows takes too.
+    [Fact]
+    public void DateSubDirectoryAndPrefixHoldNoColon()
+    {
+        string from = Runs.NewFolder("from"), to = Runs.NewFolder("to");
+        Runs.Write(from, "a.txt", "a");
+        var plan = Runs.AddAndSelect("date-" + Guid.NewGuid().ToString("N").Substring(0, 6), from, to, "SYNC", "ALL_FILES");
+        MainWindow.Do(() => plan.Default_Directory = plan.Prepend_Names = "DATE");
+        Runs.ClickAndWait("barButtonItem9");
+        DateTime day = DateTime.Now.Date;
+        string date = day.Year + "_" + day.Month + "_" + day.Day + "_00_00_00";
+        Assert.Equal("a", File.ReadAllText(Path.Combine(to, date, date + "a.txt")));
+    }
+
     static string CloseMessage()
     {
         Form box = MainWindow.WaitForDialog();

@@ -612,8 +612,9 @@ namespace SyncroKnightApp.UI_Components
                 {
                     DateTime tempDate = DateTime.Now.Date;
                     // tempDate comes from DateTime.Now.Date, so TimeOfDay is always 00:00:00, e.g.
-                    // "2024_3_5_00:00:00". Parts are not zero padded.
-                    syncRow.Temp_Prepend_File_Name = tempDate.Year + "_" + tempDate.Month + "_" + tempDate.Day + "_" + tempDate.TimeOfDay;
+                    // "2024_3_5_00_00_00" (colons are not allowed in Windows file names). Parts
+                    // are not zero padded.
+                    syncRow.Temp_Prepend_File_Name = tempDate.Year + "_" + tempDate.Month + "_" + tempDate.Day + "_" + tempDate.TimeOfDay.ToString().Replace(':', '_');
                 }
                 else if (Regex.IsMatch(syncRow.Prepend_Names, SyncroKnight.PREPEND_FILE_DEFAULTS.USER.ToString(), RegexOptions.IgnoreCase))
                 {
@@ -662,7 +663,7 @@ namespace SyncroKnightApp.UI_Components
                 else if (Regex.IsMatch(syncRow.Default_Directory, SyncroKnight.DEFAULT_TRANSFER_DIRECTORY.DATE.ToString(), RegexOptions.IgnoreCase))
                 {
                     DateTime tempDate = DateTime.Now.Date;
-                    syncRow.Temp_Sub_Directory = String.Format("{0}_{1}_{2}_{3}",tempDate.Year,tempDate.Month,tempDate.Day,tempDate.TimeOfDay);
+                    syncRow.Temp_Sub_Directory = String.Format("{0}_{1}_{2}_{3}",tempDate.Year,tempDate.Month,tempDate.Day,tempDate.TimeOfDay.ToString().Replace(':', '_'));
                 }
                 else if (Regex.IsMatch(syncRow.Default_Directory, SyncroKnight.DEFAULT_TRANSFER_DIRECTORY.USER.ToString(), RegexOptions.IgnoreCase))
                 {
@@ -1021,12 +1022,11 @@ namespace SyncroKnightApp.UI_Components
                 getTransferManager(syncData, false);
 
                 string errorMessage = null;
-                // Unlike manageTransfer, a drive that is not ready returns quietly here. The
-                // finally block still reports the plan as ended, with the STARTING status left
-                // unchanged and no error message.
+                // As in manageTransfer, a drive that is not ready stops the restore here, and the
+                // thrown message goes into the plan result as an ERROR status.
                 if (!drivesReady(backgroundWorkerEngine, ref errorMessage))
                 {
-                    return;
+                    throw new Exception(errorMessage);
                 }
 
                 #region Encrypt
