@@ -24,7 +24,7 @@ public class WatcherTests
     static void AddPlan(string name, string from, string to, string mode, string monitor)
     {
         Plans.Click("barButtonItemNinja");
-        NewPlanWizard wizard = (NewPlanWizard)MainWindow.WaitForDialog();
+        NewPlanWizard wizard = Plans.Open<NewPlanWizard>();   // not any dialog: the splash can still be open at start
         MainWindow.Do(() =>
         {
             MainWindow.Field<ImageComboBoxEdit>(wizard, "imageComboBoxEditPlanType").EditValue = mode;
