@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using FortitudeITUtilities;
@@ -23,7 +24,7 @@ public class WatcherTests
     static void AddPlan(string name, string from, string to, string mode, string monitor)
     {
         Plans.Click("barButtonItemNinja");
-        NewPlanWizard wizard = (NewPlanWizard)MainWindow.WaitForDialog();
+        NewPlanWizard wizard = Plans.Open<NewPlanWizard>();   // not any dialog: the splash can still be open at start
         MainWindow.Do(() =>
         {
             MainWindow.Field<ImageComboBoxEdit>(wizard, "imageComboBoxEditPlanType").EditValue = mode;
@@ -78,6 +79,31 @@ public class WatcherTests
         finally { Plans.Restore(before); }
     }
 
+    // Two automatic backup plans on sibling folders whose names share a start ("data", "data2"): a file added to the
+    // second is backed up by the second plan alone.
+    [Fact]
+    public void BackupWatcherBacksUpASiblingFolderWhoseNameExtendsAnotherPlansFolder()
+    {
+        string before = SavedPlanList(), data = Folder("data"), data2 = Directory.CreateDirectory(data + "2").FullName, to = Folder("to"), to2 = Folder("to2");
+        string id = Path.GetFileName(Path.GetDirectoryName(data));
+        AddPlan("data " + id, data, to, "BACKUP", "AUTOMATIC");
+        AddPlan("data2 " + id, data2, to2, "BACKUP", "AUTOMATIC");
+        try
+        {
+            if (Caption("barButtonItemFileWatcher") == "Backup Watcher(Running)") ClickTo("barButtonItemFileWatcher", "Backup Watcher(Stopped)");
+            ClickTo("barButtonItemFileWatcher", "Backup Watcher(Running)");
+            File.WriteAllText(Path.Combine(data2, "sibling.txt"), "s");
+            MainWindow.WaitFor(() => Found(to2, "sibling.txt") == "s", 40);
+            Thread.Sleep(5000);
+            Assert.Null(Found(to, "sibling.txt"));
+        }
+        finally
+        {
+            ClickTo("barButtonItemFileWatcher", "Backup Watcher(Stopped)");
+            Plans.Restore(before);
+        }
+    }
+
     static void Run(string command, string args)
     {
         using (Process p = Process.Start(new ProcessStartInfo(command, args) { UseShellExecute = false }))
@@ -125,6 +151,35 @@ public class WatcherTests
             watcher.SyncRemovableDriveReadyDoWork -= count;
             if (mounted) Run("umount", mount);
             foreach (var box in MainWindow.Dialogs()) Plans.Press(box, "No");
+            Plans.Restore(before);
+        }
+    }
+
+    // A SYNC plan's drive is ready with another volume label than the plan's: the user is asked from the UI thread, as
+    // the watcher's events are raised there.
+    [Fact]
+    public void SyncWatcherAsksAboutADriveWithAnotherLabelOnTheUiThread()
+    {
+        string before = SavedPlanList(), from = Folder("from"), to = Folder("to");
+        string name = "label " + Path.GetFileName(Path.GetDirectoryName(from));
+        SyncDriveWatcher watcher = MainWindow.Field<SyncDriveWatcher>(MainWindow.Form, "syncDriveWatcher");
+        bool? onUi = null;
+        SyncDriveWatcher.SyncRemovableDriveReadyNewVolumeLabelEventHandler seen = (s, e) => { if (e.SyncData.Plan.Plan_Name == name) onUi = !MainWindow.Form.InvokeRequired; };
+        watcher.SyncRemovableDriveReadyNewVolumeLabelDoWork += seen;
+        try
+        {
+            AddPlan(name, from, to, "SYNC", "MANUAL");
+            MainWindow.Do(() => Plans.Manager.PlanRows.First(p => p.Plan_Name == name).Volume_Label_From = "another " + name);
+            if (Caption("barButtonItemStartMonitor") != "Sync Watcher(Running)") ClickTo("barButtonItemStartMonitor", "Sync Watcher(Running)");
+            Form box = MainWindow.WaitForDialog();
+            Assert.Contains("A new drive was inserted", Runs.Text(box));
+            Plans.Press(box, "No");
+            MainWindow.WaitFor(() => onUi != null, 10);
+            Assert.True(onUi);
+        }
+        finally
+        {
+            watcher.SyncRemovableDriveReadyNewVolumeLabelDoWork -= seen;
             Plans.Restore(before);
         }
     }
