@@ -31,6 +31,8 @@ public static class MainWindow
                     ui.Start();
                     // Only the UI thread may build the form (the singleton is made where it is first read).
                     WaitFor(() => Application.OpenForms.OfType<SyncroKnightApp.UI.SyncroKnight>().Any(f => f.IsHandleCreated && f.Visible), 60);
+                    // The splash closes on its own thread: a test's dialog is never the splash.
+                    WaitFor(() => !Application.OpenForms.OfType<SplashScreen>().Any(f => f.Visible), 60);
                 }
             }
             return SyncroKnightApp.UI.SyncroKnight.Instance;
