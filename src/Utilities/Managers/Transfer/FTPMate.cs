@@ -622,13 +622,12 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                         if (CONNECTION_ATTEMPTS < MAX_CONNECTION_ATTEMPTS )
                         {
                             Console.WriteLine("Attempting to getCurrentDirectory reconnect : " + CONNECTION_ATTEMPTS);
+                            // The count rises before reconnecting, because createRemoteConnection
+                            // ends in getCurrentDirectory; a refused query there counts against
+                            // the same attempts instead of reconnecting without end.
+                            CONNECTION_ATTEMPTS += 1; //will be reset to zero on a successful connection
                             if (createRemoteConnection())
                             {
-                                // This runs after createRemoteConnection has already reset the
-                                // counter through its own getCurrentDirectory call, so the count
-                                // here only covers the recursive call that follows.
-                                CONNECTION_ATTEMPTS += 1; //will be reset to zero on a successful connection
-
                                 return getCurrentDirectory();
 
 
@@ -1032,6 +1031,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
         {
             try
             {
+                // The handles of a session already open are closed first, so a reconnect does not
+                // leave them behind.
+                closePointerHandles();
                 // The thread's last error is cleared so that a later getLastErrorDetails does not
                 // report an error left over from an earlier call.
                 SetLastError(0);
