@@ -797,7 +797,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                     }
                 } while (InternetFindNextFile(remoteFileList, ref wfd));
 
-
+                // The session allows one find at a time, so the handle is closed once read.
+                InternetCloseHandle(remoteFileList);
+                remoteFileList = IntPtr.Zero;
             }
             catch (Exception e)
             {
@@ -853,7 +855,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 
                 } while (InternetFindNextFile(remoteFileList, ref wfd));
 
-
+                // The session allows one find at a time, so the handle is closed once read.
+                InternetCloseHandle(remoteFileList);
+                remoteFileList = IntPtr.Zero;
                 return fileList;
 
 
@@ -907,6 +911,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                 // The handle is closed even when the file is found; only the existence of a first
                 // match is used.
                 InternetCloseHandle(remoteFileList);
+                remoteFileList = IntPtr.Zero;
             }
         }
 
