@@ -972,9 +972,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 
         private Boolean isDirectory(int fileAttribute)
         {
-            // The attributes are compared for equality, so a directory that also carries another
-            // attribute bit is treated as a file.
-            return fileAttribute == FILE_ATTRIBUTE_DIRECTORY;
+            // Only the directory bit is tested, so a directory that also carries another
+            // attribute bit is still a directory.
+            return (fileAttribute & FILE_ATTRIBUTE_DIRECTORY) != 0;
         }
 
         private void removeRootSymbolsFromDirectory(ref string dir)
