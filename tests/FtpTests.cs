@@ -24,7 +24,8 @@ public class FtpTests
         string key = "ftp-k3y8";
         EncryptOMatic.defaultDirectory(ref key, true);
         string from = NewFolder("from"), dir = "ftp" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        byte[] a = Guid.NewGuid().ToByteArray().Concat(new byte[3000]).ToArray(), b = { 1, 2, 3 };
+        // a.bin of 8 MB: an encrypted restore that slowed with the square of the size would not end in time.
+        byte[] a = Guid.NewGuid().ToByteArray().Concat(new byte[8 << 20]).ToArray(), b = { 1, 2, 3 };
         File.WriteAllBytes(Path.Combine(from, "a.bin"), a);
         File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(from, "sub")).FullName, "b.bin"), b);
         SyncroKnightDS.SyncroKnightDataRow plan = NewPlanInWizard(dir, from, dir, "pass", encrypt);

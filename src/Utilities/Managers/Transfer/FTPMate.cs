@@ -486,8 +486,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 
                 bool success = true;
                 int dwNumberOfBytesWritten = 0;
-                Byte[] data = null;
-                int dataTotalSize = 0;
+                // The chunks are gathered in a stream whose buffer grows by doubling, so reading
+                // takes time in proportion to the file's size.
+                MemoryStream data = new MemoryStream();
                 do
                 {
                     byte[] tempData = new byte[FTP_FUNCTIONS_BUFFER_SIZE];
@@ -495,40 +496,14 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 
                     if (dwNumberOfBytesWritten != 0)
                     {
-                        dataTotalSize += dwNumberOfBytesWritten;
-
-                        Byte[] tempDataCopy = data;//save original
-                        // The buffer is regrown on every chunk, so a file of N bytes is copied
-                        // about N/268 times; for example, a 1,072 byte file takes four reads of
-                        // 268 and allocations of 268, 536, 804 and 1,072 bytes.
-                        data = new byte[dataTotalSize];
-
-                        int destinationIndex = 0;
-                        if(tempDataCopy != null)//not a first iteration
-                        {
-                            // The bytes read earlier fill the front of the new array, and the
-                            // chunk just read is placed after them from this index.
-                            destinationIndex = tempDataCopy.Length;
-                            for (int i = 0; i < destinationIndex; i++)
-                            {
-                                // The new array starts zeroed, so adding each old byte onto zero
-                                // leaves a plain copy of the bytes read so far.
-                                data[i] += tempDataCopy[i];
-                            }
-                        }
-
-                        for (int i = 0; i < dwNumberOfBytesWritten; i++)
-                        {
-                            data[destinationIndex++] = tempData[i];
-                        }
-
-                        
+                        data.Write(tempData, 0, dwNumberOfBytesWritten);
                     }
 
                 } while (success && dwNumberOfBytesWritten != 0);
 
 
-                return data;
+                // Nothing read gives null.
+                return data.Length != 0 ? data.ToArray() : null;
             }
             catch (Exception ex)
             {
