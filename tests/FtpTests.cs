@@ -45,12 +45,15 @@ public class FtpTests
     }
 
     // Maintenance ▸ Settings FTPbackupRunningArchive: a run over an existing copy keeps the old one as a dated copy,
-    // and only the newest FTPbackupRunningMaxCopies dated copies stay.
-    [Fact]
-    public void RunningArchiveKeepsTheNewestDatedCopies()
+    // and only the newest FTPbackupRunningMaxCopies dated copies stay; FTPbackupArchive keeps each old one.
+    [Theory]
+    [InlineData(true, "v2")]
+    [InlineData(false, "v1 v2")]
+    public void ArchivesKeepTheOldContentAsDatedCopies(bool running, string kept)
     {
         SyncroKnightApp.Properties.Settings settings = SyncroKnightApp.Properties.Settings.Default;
-        settings.FTPbackupRunningArchive = true;
+        settings.FTPbackupRunningArchive = running;
+        settings.FTPbackupArchive = !running;
         settings.FTPbackupRunningMaxCopies = 1;
         try
         {
@@ -65,11 +68,12 @@ public class FtpTests
             }
             string[] copies = Directory.GetFiles(Path.Combine(FtpRoot, dir, "_" + from));
             Assert.Equal("v3", File.ReadAllText(copies.Single(f => Path.GetFileName(f) == "a.txt")));
-            Assert.Equal("v2", File.ReadAllText(copies.Single(f => Path.GetFileName(f) != "a.txt")));
+            Assert.Equal(kept, string.Join(" ", copies.Where(f => Path.GetFileName(f) != "a.txt").OrderBy(f => f).Select(File.ReadAllText)));
         }
         finally
         {
             settings.FTPbackupRunningArchive = false;
+            settings.FTPbackupArchive = false;
             settings.FTPbackupRunningMaxCopies = 1;
         }
     }

@@ -31,8 +31,8 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 		public bool handleConflict(FileInfo remoteFile)
 		{
 			string archiveName = getAppendedFileNamePath(remoteFile.Name, AppMate.getDateArchiveEnd());
-			// A copy with the same stamp (made this second, e.g. by the FTPbackupArchive upload of
-			// the new content) gives way to the older content.
+			// A copy with the same stamp (made this second, e.g. by the FTPbackupArchive copy)
+			// gives way to the content it is renamed from.
 			if (ftpMate.checkFileExistsInCurrentRemoteDirectory(archiveName))
 			{
 				ftpMate.deleteFileAtrLocation(archiveName);

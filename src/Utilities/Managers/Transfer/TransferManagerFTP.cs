@@ -147,7 +147,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 					string localDirectory = ftpSettingsRow.Directory;
 					// This check may archive or rename the existing remote file and decides, from
 					// the user settings, whether the upload goes ahead.
-					bool allowCopy = checkFileDirectoryExists(foundFile, localFoundFile);
+					bool allowCopy = checkFileDirectoryExists(foundFile);
 					if (allowCopy)
 					{
 						copyToFileDirectory(localFoundFile, foundFile, false);
@@ -394,9 +394,8 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 		/// Checks the FTP file directory exists on target so no files are overwritten.
 		/// </summary>
 		/// <param name="ftpFullName">Full name of the FTP.</param>
-		/// <param name="localFullName">The local file that is uploaded.</param>
 		/// <returns><c>true</c> if the file may be copied; otherwise, <c>false</c>.</returns>
-		private bool checkFileDirectoryExists(FileInfo ftpFullName, String localFullName)
+		private bool checkFileDirectoryExists(FileInfo ftpFullName)
 		{
 			try
 			{
@@ -424,8 +423,16 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 						// before any other conflict handling.
 						String fileNameDigest = ConflictResolutionFTP.getAppendedFileNamePath(ftpFullName.Name, AppMate.getDateArchiveEnd());
 						FileInfo newArchiveFile = new FileInfo(Path.Combine(ftpFullName.Directory.FullName, fileNameDigest));
-						// The dated copy is an upload of the local file being sent.
-						copyToFileDirectory(localFullName, newArchiveFile, false);
+						// The dated copy keeps the existing remote content: it is fetched as stored
+						// into a temporary file and sent back under the dated name.
+						String oldContentFile = Path.GetTempFileName();
+						bool archived = ftpMate.getFileDirectory(oldContentFile, ftpFullName, false, lastDirectory)
+							&& ftpMate.putFileDirectory(oldContentFile, newArchiveFile, false, lastDirectory);
+						File.Delete(oldContentFile);
+						if (!archived)
+						{
+							throw new Exception(String.Format("File not archived: {0}{1}{2}", newArchiveFile, Environment.NewLine, getLastError()));
+						}
 					}
 					if (Properties.Settings.Default.FTPbackupRunningArchive)
 					{
