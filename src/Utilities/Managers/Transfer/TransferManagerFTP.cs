@@ -302,11 +302,15 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 				if (ENCRYPT_KEY != null)
 				{
 					// With a key set, remote files are read as raw bytes and decrypted into the
-					// local file; a null read writes nothing and still counts as done here.
+					// local file; a null read writes nothing and is a failed download.
 					byte[] fileData = ftpMate.readeEncryptedFile(ftpFileFullName, atRoot, lastDirectory);
 					if (fileData != null)
 					{
 						EncryptOMatic.DecryptData(fileData, localFileFullName, ENCRYPT_KEY);
+					}
+					else
+					{
+						throw new Exception("Nothing read");
 					}
 				}
 				else
