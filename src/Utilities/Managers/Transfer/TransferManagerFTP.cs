@@ -109,16 +109,16 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 		protected override string getRevertedConvertedFullName(string foundFile)
 		{
 			string ftpLocalDirectory = ftpSettingsRow.Directory;
-			// The remote root directory is removed from the front of the path; it is used as a
-			// regex pattern unescaped, so any regex characters in it act as pattern syntax.
-			foundFile = Regex.Replace(foundFile, "^" + ftpLocalDirectory, "");
+			// The remote root directory is removed from the front of the path; it is escaped, so
+			// any regex characters in it match themselves.
+			foundFile = Regex.Replace(foundFile, "^" + Regex.Escape(ftpLocalDirectory), "");
 			// Any leading backslashes left after stripping the root are removed so the drive-name
 			// conversion sees the drive part first.
 			foundFile = Regex.Replace(foundFile, "^" + Regex.Escape("\\") + "*", "");
 			string s = getRevertedConvertedDriveNamePath(foundFile);
 			// Every separator token is turned back into a backslash, for example "D__SK__Data"
 			// becomes "D\Data" after the drive name is reverted.
-			string s2 = Regex.Replace(s, TransferManagerFTP.DIRECTORY_SEPERATOR, Regex.Escape("\\"));
+			string s2 = Regex.Replace(s, TransferManagerFTP.DIRECTORY_SEPERATOR, "\\");
 			return s2;
 		}
 
