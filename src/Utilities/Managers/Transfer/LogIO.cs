@@ -106,9 +106,17 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                     else
                     {
                         StreamReader reader = new StreamReader(info.FullName);
-                        syncroKnightFileLogDS.ReadXml(reader);
-                        reader.Close();
-                        reader.Dispose();
+                        // The reader is closed even when the XML is unreadable, so the catch below
+                        // can delete the file.
+                        try
+                        {
+                            syncroKnightFileLogDS.ReadXml(reader);
+                        }
+                        finally
+                        {
+                            reader.Close();
+                            reader.Dispose();
+                        }
                     }
                 }
             }
@@ -159,9 +167,15 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                     string syncroLogPathFullName = this.getSycroLogPathFullName();
                     NetworkMate.checkCreateDirectory(new FileInfo(syncroLogPathFullName), false);
                     StreamWriter writer = new StreamWriter(syncroLogPathFullName, false);
-                    syncroKnightFileLogDS.WriteXml(writer);
-                    writer.Close();
-                    writer.Dispose();
+                    try
+                    {
+                        syncroKnightFileLogDS.WriteXml(writer);
+                    }
+                    finally
+                    {
+                        writer.Close();
+                        writer.Dispose();
+                    }
                     // The remote copy is sent only after the local file is written and closed,
                     // since the FTP override uploads that local file.
                     this.sendSyncroLogFile(syncroKnightFileLogDS, clearFirst);
