@@ -22,13 +22,10 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
         {
             if (clearFirst)
             {
-                // With clearFirst the remote log is deleted over FTP.
+                // With clearFirst the remote log is deleted over FTP before the local log is sent.
                 this.transferManagerFTP.deleteFTPFile(base.getSycroLogFileFullName(), true);
             }
-            else
-            {
-                this.transferManagerFTP.copyToFileDirectory(base.getSycroLogFileFullName().FullName, base.getSycroLogFileFullName(), true);
-            }
+            this.transferManagerFTP.copyToFileDirectory(base.getSycroLogFileFullName().FullName, base.getSycroLogFileFullName(), true);
         }
 
         public override void sendSyncroPlanList()

@@ -24,10 +24,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer.Amazon
             {
                 this.transferManagerAmazonS3.deleteAtRoot(base.getFileLogName());
             }
-            else
-            {
-                this.transferManagerAmazonS3.sendToRoot(base.getSycroLogFileFullName());
-            }
+            this.transferManagerAmazonS3.sendToRoot(base.getSycroLogFileFullName());
         }
 
         public override void sendSyncroPlanList()
