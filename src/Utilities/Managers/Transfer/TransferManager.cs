@@ -278,19 +278,46 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
             }
         }
 
+        /// <summary>
+        /// Copies the file through a buffer, so a plain copy of 2 GB or more is not read into one
+        /// array; the target is replaced as WriteFileData replaces it.
+        /// </summary>
+        public static void CopyFileData(FileInfo fiFrom, string fullNameTo)
+        {
+            FileStream input = null;
+            FileStream output = null;
+            try
+            {
+                input = new FileStream(fiFrom.FullName, FileMode.Open, FileAccess.Read, FileShare.Read);
+                output = new FileStream(fullNameTo, FileMode.Create, FileAccess.Write, FileShare.Write);
+                input.CopyTo(output);
+            }
+            finally
+            {
+                if (output != null)
+                {
+                    output.Close();
+                }
+                if (input != null)
+                {
+                    input.Close();
+                }
+            }
+        }
+
         public void CopyTo(FileInfo fiFrom, string fullNameTo)
         {
             try
             {
-                // Reads the source fully before writing, so the whole file is held in memory.
-                byte[] fileData = GetFileData(fiFrom);
                 if (this.ENCRYPT_KEY != null)
                 {
-                    EncryptOMatic.EncryptFile(fileData, fullNameTo, this.ENCRYPT_KEY);
+                    // Encryption reads the source fully before writing, so the whole file is held
+                    // in memory.
+                    EncryptOMatic.EncryptFile(GetFileData(fiFrom), fullNameTo, this.ENCRYPT_KEY);
                 }
                 else
                 {
-                    WriteFileData(fileData, fullNameTo);
+                    CopyFileData(fiFrom, fullNameTo);
                 }
             }
             catch (Exception exception)
@@ -311,8 +338,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                 }
                 else
                 {
-                    byte[] fileData = GetFileData(fiFrom);
-                    WriteFileData(fileData, fullNameTo);
+                    CopyFileData(fiFrom, fullNameTo);
                 }
             }
             catch (Exception exception)
