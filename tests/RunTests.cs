@@ -33,11 +33,11 @@ public class RunTests
     public void RunSelectedSyncPlanCopiesTreeSkipsExcludedAndKeepsLog()
     {
         string from = Runs.NewFolder("from"), to = Runs.NewFolder("to"), name = "sync-" + Guid.NewGuid().ToString("N").Substring(0, 6);
-        Runs.Write(from, "a.txt", "a"); Runs.Write(from, "sub/b.txt", "b"); Runs.Write(from, "c.zip", "c");
+        Runs.Write(from, "a.txt", "a"); Runs.Write(from, "sub/deep/b.txt", "b"); Runs.Write(from, "c.zip", "c");
         var plan = Runs.AddAndSelect(name, from, to, "SYNC", "ALL_FILES");
         Runs.ClickAndWait("barButtonItem9");
 
-        Assert.Equal("b", File.ReadAllText(Path.Combine(to, "sub", "b.txt")));
+        Assert.Equal("b", File.ReadAllText(Path.Combine(to, "sub", "deep", "b.txt")));
         Assert.True(File.Exists(Path.Combine(to, "a.txt")));
         Assert.False(File.Exists(Path.Combine(to, "c.zip")));
         plan = Runs.Plan(name);
