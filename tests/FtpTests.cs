@@ -24,7 +24,8 @@ public class FtpTests
         string key = "ftp-k3y8";
         EncryptOMatic.defaultDirectory(ref key, true);
         string from = NewFolder("from"), dir = "ftp" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        byte[] a = Guid.NewGuid().ToByteArray().Concat(new byte[3000]).ToArray(), b = { 1, 2, 3 };
+        // a.bin of 8 MB: an encrypted restore that slowed with the square of the size would not end in time.
+        byte[] a = Guid.NewGuid().ToByteArray().Concat(new byte[8 << 20]).ToArray(), b = { 1, 2, 3 };
         File.WriteAllBytes(Path.Combine(from, "a.bin"), a);
         File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(from, "sub")).FullName, "b.bin"), b);
         SyncroKnightDS.SyncroKnightDataRow plan = NewPlanInWizard(dir, from, dir, "pass", encrypt);
@@ -44,12 +45,15 @@ public class FtpTests
     }
 
     // Maintenance ▸ Settings FTPbackupRunningArchive: a run over an existing copy keeps the old one as a dated copy,
-    // and only the newest FTPbackupRunningMaxCopies dated copies stay.
-    [Fact]
-    public void RunningArchiveKeepsTheNewestDatedCopies()
+    // and only the newest FTPbackupRunningMaxCopies dated copies stay; FTPbackupArchive keeps each old one.
+    [Theory]
+    [InlineData(true, "v2")]
+    [InlineData(false, "v1 v2")]
+    public void ArchivesKeepTheOldContentAsDatedCopies(bool running, string kept)
     {
         SyncroKnightApp.Properties.Settings settings = SyncroKnightApp.Properties.Settings.Default;
-        settings.FTPbackupRunningArchive = true;
+        settings.FTPbackupRunningArchive = running;
+        settings.FTPbackupArchive = !running;
         settings.FTPbackupRunningMaxCopies = 1;
         try
         {
@@ -64,11 +68,12 @@ public class FtpTests
             }
             string[] copies = Directory.GetFiles(Path.Combine(FtpRoot, dir, "_" + from));
             Assert.Equal("v3", File.ReadAllText(copies.Single(f => Path.GetFileName(f) == "a.txt")));
-            Assert.Equal("v2", File.ReadAllText(copies.Single(f => Path.GetFileName(f) != "a.txt")));
+            Assert.Equal(kept, string.Join(" ", copies.Where(f => Path.GetFileName(f) != "a.txt").OrderBy(f => f).Select(File.ReadAllText)));
         }
         finally
         {
             settings.FTPbackupRunningArchive = false;
+            settings.FTPbackupArchive = false;
             settings.FTPbackupRunningMaxCopies = 1;
         }
     }

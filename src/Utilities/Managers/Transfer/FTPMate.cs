@@ -486,8 +486,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 
                 bool success = true;
                 int dwNumberOfBytesWritten = 0;
-                Byte[] data = null;
-                int dataTotalSize = 0;
+                // The chunks are gathered in a stream whose buffer grows by doubling, so reading
+                // takes time in proportion to the file's size.
+                MemoryStream data = new MemoryStream();
                 do
                 {
                     byte[] tempData = new byte[FTP_FUNCTIONS_BUFFER_SIZE];
@@ -495,40 +496,14 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 
                     if (dwNumberOfBytesWritten != 0)
                     {
-                        dataTotalSize += dwNumberOfBytesWritten;
-
-                        Byte[] tempDataCopy = data;//save original
-                        // The buffer is regrown on every chunk, so a file of N bytes is copied
-                        // about N/268 times; for example, a 1,072 byte file takes four reads of
-                        // 268 and allocations of 268, 536, 804 and 1,072 bytes.
-                        data = new byte[dataTotalSize];
-
-                        int destinationIndex = 0;
-                        if(tempDataCopy != null)//not a first iteration
-                        {
-                            // The bytes read earlier fill the front of the new array, and the
-                            // chunk just read is placed after them from this index.
-                            destinationIndex = tempDataCopy.Length;
-                            for (int i = 0; i < destinationIndex; i++)
-                            {
-                                // The new array starts zeroed, so adding each old byte onto zero
-                                // leaves a plain copy of the bytes read so far.
-                                data[i] += tempDataCopy[i];
-                            }
-                        }
-
-                        for (int i = 0; i < dwNumberOfBytesWritten; i++)
-                        {
-                            data[destinationIndex++] = tempData[i];
-                        }
-
-                        
+                        data.Write(tempData, 0, dwNumberOfBytesWritten);
                     }
 
                 } while (success && dwNumberOfBytesWritten != 0);
 
 
-                return data;
+                // Nothing read gives null.
+                return data.Length != 0 ? data.ToArray() : null;
             }
             catch (Exception ex)
             {
@@ -622,13 +597,12 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                         if (CONNECTION_ATTEMPTS < MAX_CONNECTION_ATTEMPTS )
                         {
                             Console.WriteLine("Attempting to getCurrentDirectory reconnect : " + CONNECTION_ATTEMPTS);
+                            // The count rises before reconnecting, because createRemoteConnection
+                            // ends in getCurrentDirectory; a refused query there counts against
+                            // the same attempts instead of reconnecting without end.
+                            CONNECTION_ATTEMPTS += 1; //will be reset to zero on a successful connection
                             if (createRemoteConnection())
                             {
-                                // This runs after createRemoteConnection has already reset the
-                                // counter through its own getCurrentDirectory call, so the count
-                                // here only covers the recursive call that follows.
-                                CONNECTION_ATTEMPTS += 1; //will be reset to zero on a successful connection
-
                                 return getCurrentDirectory();
 
 
@@ -798,7 +772,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                     }
                 } while (InternetFindNextFile(remoteFileList, ref wfd));
 
-
+                // The session allows one find at a time, so the handle is closed once read.
+                InternetCloseHandle(remoteFileList);
+                remoteFileList = IntPtr.Zero;
             }
             catch (Exception e)
             {
@@ -854,7 +830,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 
                 } while (InternetFindNextFile(remoteFileList, ref wfd));
 
-
+                // The session allows one find at a time, so the handle is closed once read.
+                InternetCloseHandle(remoteFileList);
+                remoteFileList = IntPtr.Zero;
                 return fileList;
 
 
@@ -908,6 +886,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
                 // The handle is closed even when the file is found; only the existence of a first
                 // match is used.
                 InternetCloseHandle(remoteFileList);
+                remoteFileList = IntPtr.Zero;
             }
         }
 
@@ -968,9 +947,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 
         private Boolean isDirectory(int fileAttribute)
         {
-            // The attributes are compared for equality, so a directory that also carries another
-            // attribute bit is treated as a file.
-            return fileAttribute == FILE_ATTRIBUTE_DIRECTORY;
+            // Only the directory bit is tested, so a directory that also carries another
+            // attribute bit is still a directory.
+            return (fileAttribute & FILE_ATTRIBUTE_DIRECTORY) != 0;
         }
 
         private void removeRootSymbolsFromDirectory(ref string dir)
@@ -1032,6 +1011,9 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
         {
             try
             {
+                // The handles of a session already open are closed first, so a reconnect does not
+                // leave them behind.
+                closePointerHandles();
                 // The thread's last error is cleared so that a later getLastErrorDetails does not
                 // report an error left over from an earlier call.
                 SetLastError(0);

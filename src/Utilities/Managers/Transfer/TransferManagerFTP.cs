@@ -109,16 +109,16 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 		protected override string getRevertedConvertedFullName(string foundFile)
 		{
 			string ftpLocalDirectory = ftpSettingsRow.Directory;
-			// The remote root directory is removed from the front of the path; it is used as a
-			// regex pattern unescaped, so any regex characters in it act as pattern syntax.
-			foundFile = Regex.Replace(foundFile, "^" + ftpLocalDirectory, "");
+			// The remote root directory is removed from the front of the path; it is escaped, so
+			// any regex characters in it match themselves.
+			foundFile = Regex.Replace(foundFile, "^" + Regex.Escape(ftpLocalDirectory), "");
 			// Any leading backslashes left after stripping the root are removed so the drive-name
 			// conversion sees the drive part first.
 			foundFile = Regex.Replace(foundFile, "^" + Regex.Escape("\\") + "*", "");
 			string s = getRevertedConvertedDriveNamePath(foundFile);
 			// Every separator token is turned back into a backslash, for example "D__SK__Data"
 			// becomes "D\Data" after the drive name is reverted.
-			string s2 = Regex.Replace(s, TransferManagerFTP.DIRECTORY_SEPERATOR, Regex.Escape("\\"));
+			string s2 = Regex.Replace(s, TransferManagerFTP.DIRECTORY_SEPERATOR, "\\");
 			return s2;
 		}
 
@@ -147,7 +147,7 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 					string localDirectory = ftpSettingsRow.Directory;
 					// This check may archive or rename the existing remote file and decides, from
 					// the user settings, whether the upload goes ahead.
-					bool allowCopy = checkFileDirectoryExists(foundFile, localFoundFile);
+					bool allowCopy = checkFileDirectoryExists(foundFile);
 					if (allowCopy)
 					{
 						copyToFileDirectory(localFoundFile, foundFile, false);
@@ -302,11 +302,15 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 				if (ENCRYPT_KEY != null)
 				{
 					// With a key set, remote files are read as raw bytes and decrypted into the
-					// local file; a null read writes nothing and still counts as done here.
+					// local file; a null read writes nothing and is a failed download.
 					byte[] fileData = ftpMate.readeEncryptedFile(ftpFileFullName, atRoot, lastDirectory);
 					if (fileData != null)
 					{
 						EncryptOMatic.DecryptData(fileData, localFileFullName, ENCRYPT_KEY);
+					}
+					else
+					{
+						throw new Exception("Nothing read");
 					}
 				}
 				else
@@ -394,9 +398,8 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 		/// Checks the FTP file directory exists on target so no files are overwritten.
 		/// </summary>
 		/// <param name="ftpFullName">Full name of the FTP.</param>
-		/// <param name="localFullName">The local file that is uploaded.</param>
 		/// <returns><c>true</c> if the file may be copied; otherwise, <c>false</c>.</returns>
-		private bool checkFileDirectoryExists(FileInfo ftpFullName, String localFullName)
+		private bool checkFileDirectoryExists(FileInfo ftpFullName)
 		{
 			try
 			{
@@ -424,8 +427,16 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
 						// before any other conflict handling.
 						String fileNameDigest = ConflictResolutionFTP.getAppendedFileNamePath(ftpFullName.Name, AppMate.getDateArchiveEnd());
 						FileInfo newArchiveFile = new FileInfo(Path.Combine(ftpFullName.Directory.FullName, fileNameDigest));
-						// The dated copy is an upload of the local file being sent.
-						copyToFileDirectory(localFullName, newArchiveFile, false);
+						// The dated copy keeps the existing remote content: it is fetched as stored
+						// into a temporary file and sent back under the dated name.
+						String oldContentFile = Path.GetTempFileName();
+						bool archived = ftpMate.getFileDirectory(oldContentFile, ftpFullName, false, lastDirectory)
+							&& ftpMate.putFileDirectory(oldContentFile, newArchiveFile, false, lastDirectory);
+						File.Delete(oldContentFile);
+						if (!archived)
+						{
+							throw new Exception(String.Format("File not archived: {0}{1}{2}", newArchiveFile, Environment.NewLine, getLastError()));
+						}
 					}
 					if (Properties.Settings.Default.FTPbackupRunningArchive)
 					{
