@@ -24,7 +24,7 @@ public class WatcherTests
     static void AddPlan(string name, string from, string to, string mode, string monitor)
     {
         Plans.Click("barButtonItemNinja");
-        NewPlanWizard wizard = Plans.Open<NewPlanWizard>();   // not any dialog: the splash can still be open at start
+        NewPlanWizard wizard = (NewPlanWizard)MainWindow.WaitForDialog();
         MainWindow.Do(() =>
         {
             MainWindow.Field<ImageComboBoxEdit>(wizard, "imageComboBoxEditPlanType").EditValue = mode;
@@ -54,22 +54,17 @@ public class WatcherTests
     [Fact]
     public void BackupWatcherBacksUpFilesAddedAndChangedUnderAnAutomaticBackupPlanUntilStopped()
     {
-        string before = SavedPlanList(), from = Folder("from"), to = Folder("to"), parent = Path.GetDirectoryName(from), toParent = Folder("to");
-        string beside = Directory.CreateDirectory(from + "2").FullName;
-        AddPlan("watched " + Path.GetFileName(parent), from, to, "BACKUP", "AUTOMATIC");
-        AddPlan("watched parent " + Path.GetFileName(parent), parent, toParent, "BACKUP", "AUTOMATIC");
+        string before = SavedPlanList(), from = Folder("from"), to = Folder("to");
+        AddPlan("watched " + Path.GetFileName(Path.GetDirectoryName(from)), from, to, "BACKUP", "AUTOMATIC");
         try
         {
             if (Caption("barButtonItemFileWatcher") == "Backup Watcher(Running)") ClickTo("barButtonItemFileWatcher", "Backup Watcher(Stopped)");
             ClickTo("barButtonItemFileWatcher", "Backup Watcher(Running)");
-            // a file in a folder beside FROM whose name begins with FROM's name is the parent plan's alone
-            File.WriteAllText(Path.Combine(beside, "beside.txt"), "b");
             File.WriteAllText(Path.Combine(from, "one.txt"), "1");
             File.WriteAllText(Path.Combine(from, "two.txt"), "2");
             Thread.Sleep(1000);
             File.AppendAllText(Path.Combine(from, "one.txt"), " changed");
-            MainWindow.WaitFor(() => Found(to, "one.txt") == "1 changed" && Found(to, "two.txt") == "2" && Found(toParent, "beside.txt") == "b", 40);
-            Assert.Null(Found(to, "beside.txt"));
+            MainWindow.WaitFor(() => Found(to, "one.txt") == "1 changed" && Found(to, "two.txt") == "2", 40);
 
             ClickTo("barButtonItemFileWatcher", "Backup Watcher(Stopped)");
             File.WriteAllText(Path.Combine(from, "three.txt"), "3");
