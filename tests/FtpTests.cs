@@ -81,8 +81,8 @@ public class FtpTests
     // The plan made as a user makes it: New Plan Wizard, FTP Server settings, OK; its row then selected.
     static SyncroKnightDS.SyncroKnightDataRow NewPlanInWizard(string name, string from, string ftpDirectory, string password, string encrypt)
     {
-        MainWindow.Click("barButtonItemNinja");
-        NewPlanWizard wizard = (NewPlanWizard)MainWindow.WaitForDialog();
+        Plans.Click("barButtonItemNinja");
+        NewPlanWizard wizard = Plans.Open<NewPlanWizard>();
         MainWindow.Do(() =>
         {
             MainWindow.Field<TextBox>(wizard, "textBoxPlanName").Text = name;
@@ -93,7 +93,7 @@ public class FtpTests
             MainWindow.Field<DevExpress.XtraEditors.ImageComboBoxEdit>(wizard, "imageComboBoxEditEncrypt").EditValue = encrypt;
             MainWindow.Field<Button>(wizard, "buttonOK").PerformClick();
         });
-        MainWindow.WaitFor(() => MainWindow.Dialogs().Length == 0, 10);
+        Plans.Settle();
         return Select(name);
     }
 

@@ -228,12 +228,10 @@ public class RunTests
     {
         string old = null;
         EncryptOMatic.defaultDirectory(ref old, false);
-        MainWindow.Click("barButtonItemResetEncryptionPassword");
-        Runs.Press(MainWindow.WaitForDialog(), "Yes");
-        MainWindow.WaitFor(() => MainWindow.Dialogs().Any(d => d is SyncroKnightApp.UI.PasswordInput), 10);
-        Runs.TypeAndOk(MainWindow.Dialogs().First(), "newpass8");
-        MainWindow.WaitFor(() => MainWindow.Dialogs().Length == 0, 10);
-        MainWindow.Do(() => { });
+        Plans.Click("barButtonItemResetEncryptionPassword");
+        Plans.Answer("Yes");
+        Runs.TypeAndOk(Plans.Open<SyncroKnightApp.UI.PasswordInput>(), "newpass8");
+        Plans.Settle();
         string now = null;
         EncryptOMatic.defaultDirectory(ref now, false);
         Assert.Equal("newpass8", now);

@@ -87,8 +87,7 @@ public class StartTests
         MainWindow.Do(() => typeof(InRibbonGallery).GetMethod("OnItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(gallery, new object[] { lilac }));
         Assert.Equal(new[] { "Lilac" }, checkedSkins());
         Settings.Default.Save();
-        Settings.Default.Reload();   // the next start reads it back
-        Assert.Equal("Lilac", Settings.Default.Skin);
+        Assert.Equal("Lilac", new Settings().Skin);   // the next start reads it back
     }
 
     [Fact]
@@ -103,10 +102,9 @@ public class StartTests
         }).ToArray();
         string chosen = Directory.CreateDirectory(Path.Combine(MainWindow.Root, "export-" + Guid.NewGuid().ToString("N"))).FullName;
         MainWindow.Do(() => MainWindow.Field<FolderBrowserDialog>(MainWindow.Form, "folderBrowserDialog1").SelectedPath = chosen);
-        Form folders = Opened(() => MainWindow.Click("barButtonItemExportLogFiles"));
+        Form folders = Opened(() => Plans.Click("barButtonItemExportLogFiles"));
         Press(folders, "OK");
-        MainWindow.WaitFor(() => !MainWindow.Do(() => folders.Visible), 10);
-        MainWindow.Do(() => { });
+        Plans.Settle();
         string[] exported = Directory.GetFiles(chosen).Select(Path.GetFileName).ToArray();
         Assert.Contains(errorLogs.Last(), exported);
         Assert.DoesNotContain(errorLogs.First(), exported);
