@@ -284,24 +284,10 @@ namespace SyncroKnightApp.Utilities.Managers.Transfer
         /// </summary>
         public static void CopyFileData(FileInfo fiFrom, string fullNameTo)
         {
-            FileStream input = null;
-            FileStream output = null;
-            try
+            using (FileStream input = new FileStream(fiFrom.FullName, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (FileStream output = new FileStream(fullNameTo, FileMode.Create, FileAccess.Write, FileShare.Write))
             {
-                input = new FileStream(fiFrom.FullName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                output = new FileStream(fullNameTo, FileMode.Create, FileAccess.Write, FileShare.Write);
                 input.CopyTo(output);
-            }
-            finally
-            {
-                if (output != null)
-                {
-                    output.Close();
-                }
-                if (input != null)
-                {
-                    input.Close();
-                }
             }
         }
 
